@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class HardnessSwitcher : MonoBehaviour
+{
+    private void Start()
+    {
+        
+    }
+
+    private void Update()
+    {
+        
+    }
+}
