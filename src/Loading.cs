@@ -55,9 +55,9 @@ public class Loading : MonoBehaviour
     void FinishCam()
     {
 
-        if (PlayerPrefs.HasKey("LastSavedScene"))
+        if (PlayerPrefs.HasKey("LastSceneName"))
         {
-            SceneManager.LoadScene(PlayerPrefs.GetString("LastSavedScene"));
+            SceneManager.LoadScene(PlayerPrefs.GetString("LastSceneName"));
         }
         else
         {
