@@ -34,6 +34,11 @@ public class HpScript : MonoBehaviour
         MaxHp = hp;
     }
 
+    // SKELETON: OkShow to be written.
+    public void OkShow()
+    {
+    }
+
     public void HideHelper()
     {
         IsRelax = true;

@@ -11,7 +11,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute { public RequireComponent(Type requiredComponent) { } }
+    public sealed class RequireComponent : Attribute
+    {
+        internal readonly Type required;
+        public RequireComponent(Type requiredComponent) { required = requiredComponent; }
+    }
 
     public class Object
     {
@@ -91,8 +95,11 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (!components.Exists(x => !x.destroyed && r.required.IsInstanceOfType(x))) AddComponent(r.required);
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = this;
+            Cloner.InitSerialized(c);
             components.Add(c);
             if (activeInHierarchy) EngineHost.Awaken(c);
             return c;
@@ -259,6 +266,27 @@ namespace UnityEngine
         {
             if (f.IsStatic || f.IsNotSerialized || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
             return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+        }
+
+        /// <summary>As the engine's serializer does for a new script: unset strings are "", unset
+        /// arrays and lists are empty, unset [Serializable] objects are made.</summary>
+        internal static void InitSerialized(object o)
+        {
+            for (Type t = o.GetType(); t != null && t != typeof(object); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!Serialized(f) || f.GetValue(o) != null) continue;
+                    Type ft = f.FieldType;
+                    if (ft == typeof(string)) f.SetValue(o, "");
+                    else if (ft.IsArray) f.SetValue(o, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(ft));
+                    else if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        object n = Activator.CreateInstance(ft);
+                        InitSerialized(n);
+                        f.SetValue(o, n);
+                    }
+                }
         }
 
         static void CopyFields(object from, object to, Dictionary<Object, Object> map)

@@ -119,6 +119,7 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         internal Material() { }
+        public Material(Shader shader) { }
         public Material(Material source) { name = source.name; values = new Dictionary<string, object>(source.values); }
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public void SetFloat(string name, float value) { values[name] = value; }

@@ -1,0 +1,8 @@
+// SKELETON: declarations only, to be written.
+using UnityEngine;
+
+public class MapGoBtn : MonoBehaviour
+{
+    public int EnterLvl;
+    public int Index;
+}

@@ -1,0 +1,6 @@
+// SKELETON: declarations only, to be written.
+using UnityEngine;
+
+public class OpeningCrate : MonoBehaviour
+{
+}

@@ -1,0 +1,7 @@
+// SKELETON: declarations only, to be written.
+using UnityEngine;
+
+public class PlaceControl : MonoBehaviour
+{
+    public void OpenBuildVidget(string name, int index) {}
+}

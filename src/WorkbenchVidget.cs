@@ -1,0 +1,8 @@
+// SKELETON: declarations only, to be written.
+using UnityEngine;
+
+public class WorkbenchVidget : MonoBehaviour
+{
+    public void FormVidget() {}
+    public void Refresh() {}
+}
