@@ -1,6 +1,8 @@
-// SKELETON: declarations only, to be written.
 using UnityEngine;
 
+/// <summary>
+/// The crate a loot object opens with; InteractionClick only holds it.
+/// </summary>
 public class OpeningCrate : MonoBehaviour
 {
 }

@@ -72,7 +72,7 @@ public class SummonVidget : MonoBehaviour
 				}
 			}
 			
-			if (AllData.AllSlotsItems[220].Description1 == "Strong Booze")
+			if (AllData.AllSlotsItems[220].Description1 == "Booze")
 			{
 				if (AllData.AllSlotsItems[220].Quantity >= 30)
 				{
