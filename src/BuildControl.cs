@@ -61,9 +61,7 @@ public class BuildControl : MonoBehaviour
         { Comp11 = "Wood"; Comp12 = "Stone"; Comp13 = "Null"; Comp21 = 10; Comp22 = 10; Comp23 = -1; }
         if (Name == "Storage")
         { Comp11 = "Wood"; Comp12 = "Null"; Comp13 = "Null"; Comp21 = 15; Comp22 = -1; Comp23 = -1; }
-        // This table uses "Sew Wheel" while OkayBuild uses "Spinning Wheel"; each name matches
-        // only in its own method.
-        if (Name == "Sew Wheel")
+        if (Name == "Spinning Wheel")
         { Comp11 = "Wood"; Comp12 = "Iron"; Comp13 = "Null"; Comp21 = 5; Comp22 = 2; Comp23 = -1; }
         if (Name == "Sharpen")
         { Comp11 = "Wood"; Comp12 = "Stone"; Comp13 = "Null"; Comp21 = 20; Comp22 = 100; Comp23 = -1; }
