@@ -208,7 +208,7 @@ public class LootController : MonoBehaviour {
         // RUINS
 
         if (Scene == "Darkwood2") {
-            PlayerPrefs.SetString("IsDarkwoodSaved", "True");
+            PlayerPrefs.SetString("IsRuinsSaved", "True");
 
             // Each of crates 0 to 4 gets two high-level rolls in its first two slots and six Magic
             // Essence in the third.
@@ -283,7 +283,7 @@ public class LootController : MonoBehaviour {
             }
         }
 
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Ruins") {
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Darkwood2") {
             for (var i = 0; i < this.AllLootItems.Length; i++) {
                 this.AllLootItems[i].Type = PlayerPrefs.GetString("Ruins_Type" + i.ToString());
                 this.AllLootItems[i].Quantity = PlayerPrefs.GetInt("Ruins_Quantity" + i.ToString());
@@ -538,8 +538,8 @@ public class LootController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Writes all 100 slots under a key prefix chosen by the active scene: Darkwood_, Ruins_, or
-    /// Loot_ for the three islands. Any other scene name writes nothing.
+    /// Writes all 100 slots under a key prefix chosen by the active scene: Darkwood_, Ruins_ for
+    /// Darkwood2 (the Ruins), or Loot_ for the three islands. Any other scene name writes nothing.
     /// </summary>
     private void SaveLoot() {
 
@@ -569,7 +569,7 @@ public class LootController : MonoBehaviour {
             }
         }
 
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Ruins") {
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Darkwood2") {
             for (var i = 0; i < 100; i++) {
                 PlayerPrefs.SetString("Ruins_Type" + i.ToString(), this.AllLootItems[i].Type);
                 PlayerPrefs.SetInt("Ruins_Quantity" + i.ToString(), this.AllLootItems[i].Quantity);
