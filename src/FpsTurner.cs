@@ -8,7 +8,7 @@ public class FpsTurner : MonoBehaviour
 {
     public RectTransform FpsContainer;
     bool TipsIsOn=true;
-    bool IsOn;
+    bool IsOn = true;
     public Sprite SprOn, SprOff;
     public Image[] TipsArray = new Image[10];
 
@@ -16,8 +16,8 @@ public class FpsTurner : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // The panel always starts visible, but IsOn starts false, so the first press calls TurnOn
-        // again and the stored FpsIsOn is not read here.
+        // The panel always starts visible and IsOn starts true to match, so the first press hides
+        // it. The stored FpsIsOn is not read here.
         TurnOn();
     }
     public void DownState()
