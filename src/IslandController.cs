@@ -117,6 +117,7 @@ public class IslandController : MonoBehaviour
         float Damage5 = 13 + Mathf.FloorToInt(Random.Range(Lvl - 1, Lvl + 2));
         float Damage6 = 17 + Mathf.FloorToInt(Random.Range(Lvl - 1, Lvl + 2));
         enemy.GetComponent<WeaponManager>().SetWeapon(StartDamage, Range, Damage1, Damage2, Damage3, Damage4, Damage5, Damage6, 100f);
+        enemy.GetComponent<WeaponManager>().SetStartWeaponForEnemy();
         // The level is rolled on its own, apart from the damage rolls, within the same
         // Lvl-1..Lvl+1 span.
         enemy.GetComponent<StatController>().SetLvl(Mathf.FloorToInt(Random.Range(Lvl - 1, Lvl + 2)));

@@ -1,7 +1,13 @@
-// SKELETON: declarations only, to be written.
 using UnityEngine;
 
+/// <summary>
+/// Movement settings of a skeleton.
+/// </summary>
 public class MoveHelper : MonoBehaviour
 {
-    public float ExtraRotationBoost;
+    /// <summary>
+    /// How fast ReturnState turns the skeleton toward its next path corner: the turn's blend factor
+    /// per second.
+    /// </summary>
+    public float ExtraRotationBoost = 5f;
 }
