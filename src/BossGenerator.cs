@@ -75,6 +75,7 @@ public class BossGenerator : MonoBehaviour
         Lich.GetComponent<MoveHelperBoss>().Hero = Hero.GetComponent<ThirdPersonCharacter>();
         Lich.GetComponent<MoveHelperBoss>().AudioEnemyCtrl = AudioEnemyCtrl;
         Lich.GetComponent<StatController>().EnemiesHp = EnemyHpWrapper.GetComponent<EnemiesHpController>();
+        Lich.GetComponent<StatController>().SetLvl(DesiredEnemyLvl);
         // Weapon stats must be set before SetStartWeaponForEnemy is called further down.
         Lich.GetComponent<WeaponManager>().SetWeapon(60f, 90f, 5f, 5f, 5f, 5f, 5f, 5f, 100);
         Lich.GetComponent<EnemyBossAbilities>().Hero = Hero.GetComponent<ThirdPersonCharacter>();

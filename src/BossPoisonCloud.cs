@@ -28,6 +28,7 @@ public class BossPoisonCloud : MonoBehaviour
 		Fire = transform.GetChild(0).GetComponent<ParticleSystem>();
 		// Damage is armed after 1 s, at the same time as the StartDamageOriginal gate.
 		StartCoroutine(StartDamage(1f));
+		StartCoroutine(CloudHide(CloudLifeTime));
 	}
 	
 	void Update()

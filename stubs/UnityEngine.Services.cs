@@ -179,6 +179,14 @@ namespace UnityEngine
             }
         }
         public Ray ScreenPointToRay(Vector3 pos) { return new Ray(transform.position, transform.forward); }
+        /// <summary>Where a world point shows through this perspective camera on a 1080 x 1920
+        /// screen: 0..1 across and up, z the distance in front.</summary>
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 p = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            float h = p.z * (float)Math.Tan(fov * Math.PI / 360.0);
+            return new Vector3(0.5f + p.x / (2f * h * 1080f / Screen.height), 0.5f + p.y / (2f * h), p.z);
+        }
     }
 
     public class Canvas : Behaviour { }
