@@ -187,12 +187,11 @@ public class ChessPopVidget : MonoBehaviour
         {
             Hunter++;
         }
-        // The DemonHunter counter is gated on Race == "Demon", not on the class.
-        if (Logic.DemonHunterBonus1 && Logic.Race == "Demon")
+        if (Logic.DemonHunterBonus1 && Logic.Class == "Demon Hunter")
         {
             DemonHunter++;
         }
-        if (Logic.DemonHunterBonus2 && Logic.Race == "Demon")
+        if (Logic.DemonHunterBonus2 && Logic.Class == "Demon Hunter")
         {
             DemonHunter++;
         }
@@ -236,7 +235,7 @@ public class ChessPopVidget : MonoBehaviour
         {
             Dwarf++;
         }
-        if (Logic.ShamanBonus1 && Logic.Race == "Shaman")
+        if (Logic.ShamanBonus1 && Logic.Class == "Shaman")
         {
             Shaman++;
         }
@@ -294,8 +293,8 @@ public class ChessPopVidget : MonoBehaviour
         {
             Mage++;
         }
-        // These checks compare Class to "Goblin" and "Human"; the earlier Goblin checks compare
-        // Race, so a Race-matched Goblin can be counted by both groups.
+        // These checks compare Class to "Goblin"; the earlier Goblin checks compare Race, so a
+        // Race-matched Goblin can be counted by both groups.
         if (Logic.GoblinBonus1 && Logic.Class == "Goblin")
         {
             Goblin++;
@@ -304,11 +303,11 @@ public class ChessPopVidget : MonoBehaviour
         {
             Goblin++;
         }
-        if (Logic.HumanBonus1 && Logic.Class == "Human")
+        if (Logic.HumanBonus1 && Logic.Race == "Human")
         {
             Human++;
         }
-        if (Logic.HumanBonus2 && Logic.Class == "Human")
+        if (Logic.HumanBonus2 && Logic.Race == "Human")
         {
             Human++;
         }

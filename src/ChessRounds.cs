@@ -85,12 +85,12 @@ public class ChessRounds : MonoBehaviour
         if (Gameplay.Gold >= 100) Gameplay.Gold = 100;
         Gameplay.Gold += 10;
         Gameplay.AddExp(1);
-        GetComponent<ChessGameplay>().FormPack();
+        Gameplay.FormPack();
         MainPop.FormVidget();
         bool Check1 = false;
         bool Check2 = false;
-        // A health of exactly 0 still counts as alive; only a negative value shows the loss.
-        if(Gameplay.Hp >= 0)
+        // A hero whose health has run out to 0 or below has lost.
+        if(Gameplay.Hp > 0)
         {
             Check1= true;
         }
@@ -99,7 +99,7 @@ public class ChessRounds : MonoBehaviour
             GUI.ShowLooser();
         }
 
-        if (Enemy.Hp >= 0)
+        if (Enemy.Hp > 0)
         {
             Check2 = true;
         }
@@ -108,7 +108,7 @@ public class ChessRounds : MonoBehaviour
             GUI.ShowWinner();
         }
 
-        // The next round is shown only while both sides have health of at least 0.
+        // The next round is shown only while both sides have health left.
         if (Check2 && Check1)
         {
             Show.BeginningOfRound();

@@ -34,9 +34,11 @@ public class HpScript : MonoBehaviour
         MaxHp = hp;
     }
 
-    // SKELETON: OkShow to be written.
     public void OkShow()
     {
+        IsRelax = false;
+        // Scales the parent back up, the counterpart of HideHelper.
+        transform.parent.DOScale(new Vector3(1f, 1f, 1f), 0.5f);
     }
 
     public void HideHelper()

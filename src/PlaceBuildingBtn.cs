@@ -1,8 +1,28 @@
-// SKELETON: declarations only, to be written.
+using DG.Tweening;
 using UnityEngine;
 
+/// <summary>
+/// A bottom-bar button that slides down out of view and back up to where the layout put it.
+/// </summary>
 public class PlaceBuildingBtn : MonoBehaviour
 {
-    public void Hide() {}
-    public void Show() {}
+    private float ShownY;
+
+    void Awake()
+    {
+        // Taken before any Start, since ChessGUI.Start hides the buttons at once.
+        ShownY = GetComponent<RectTransform>().anchoredPosition.y;
+    }
+
+    public void Show()
+    {
+        GetComponent<RectTransform>().DOKill();
+        GetComponent<RectTransform>().DOAnchorPosY(ShownY, 0.3f);
+    }
+
+    public void Hide()
+    {
+        GetComponent<RectTransform>().DOKill();
+        GetComponent<RectTransform>().DOAnchorPosY(ShownY - 300f, 0.3f);
+    }
 }
