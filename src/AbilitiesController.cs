@@ -7,6 +7,8 @@ using UnityEngine;
 /// </summary>
 public class AbilitiesController : MonoBehaviour
 {
+    public AllSlotsData AllSlots;
+
     // Hit points given by one unit of each healing item.
     public int JamHealValue = 20;
     public int SoupHealValue = 30;
@@ -44,12 +46,6 @@ public class AbilitiesController : MonoBehaviour
 
     float HealCooldownFull;
     float HealCooldownLeft;
-
-    // The hero's slots, the same ones its WeaponManager reads the equipped weapon from.
-    AllSlotsData AllSlots
-    {
-        get { return GetComponent<WeaponManager>().Slots; }
-    }
 
     void Update()
     {

@@ -14,7 +14,6 @@ public class BuildingTests : Island
     void Start()
     {
         Build(typeof(BuildControl));
-        Root.GetComponent<BuildControl>().AllSlots = Slots;
         Data = Root.GetComponent<BuildingsData>();
         Workbench = Make<Transform>("Workbench");
         Data.BuildingsTransforms[0] = Workbench;

@@ -16,7 +16,6 @@ public class CraftingTests : Island
         Build(typeof(CraftControl));
         var craft = Root.GetComponent<CraftControl>();
         var bench = Interaction.WorkbenchV.GetComponent<WorkbenchVidget>();
-        bench.Dragger = Add<ReciepesScroll>(Interaction.WorkbenchV);
         Card = Fill(Make<WorkbenchDetails>("Card", Interaction.WorkbenchV, ui: true), 1, Known);
         Card.SlotName = "Stone Hatchet";
         Card.Name1 = "Wood"; Card.Cost1 = 5; Card.Name2 = "Stone"; Card.Cost2 = 5;

@@ -103,7 +103,7 @@ public class DialogTests : Island
         Tap(mage);                                  // skeleton info not yet seen
         Assert.Equal(12, Dialog.DialogPrograess);
         Press(1);
-        Interaction.OpenEnemyInfo(null, null);
+        Interaction.OpenEnemyInfo(Weapon, Abilities);
         Assert.Equal("True", PlayerPrefs.GetString("CheckedSkeletonInfo"));
         Assert.Equal(31, PlayerPrefs.GetInt("LastTip"));
         Interaction.CloseAll();

@@ -13,12 +13,6 @@ public abstract class IslandPlay : Island
     protected void Start()
     {
         Build();
-        // The fixture makes the split and delete zones children of the dragged icon, so they would
-        // always lie under it; on the screen they stand apart from the slots.
-        Drag.Split.parent = null;
-        Drag.Split.position = new Vector3(50000, 0, 0);
-        Drag.Delete.parent = null;
-        Drag.Delete.position = new Vector3(60000, 0, 0);
         Audio.Btn = new AudioClip { name = "btn" };
         Audio.BtnPick = new AudioClip { name = "pick" };
         Audio.BtnBubble = new AudioClip { name = "bubble" };
@@ -263,7 +257,7 @@ public class InventoryTests : IslandPlay
         Interaction.OpenEnemyInfo(weapon, enemy.AddComponent<AbilitiesController>());
         var view = Interaction.EnemyInfoV.GetComponent<EnemyInfoVidget>();
         Assert.Equal(new[] { "30/30", "60%", "30%", "10%", "1-2", "5-6" },
-            new[] { view.EnemyHp.text, view.SimpleChance.text, view.NiceChance.text, view.PerfectChance.text, view.SimpleAttack.text, view.PerfectAttack.text });
+            new[] { view.HeroHp.text, view.SimpleChance.text, view.NiceChance.text, view.PerfectChance.text, view.SimpleAttack.text, view.PerfectAttack.text });
         NoErrors();
     }
 }

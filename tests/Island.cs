@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandardAssets.Characters.ThirdPerson;
 
 /// <summary>An island as its scene holds it: the central object (AllSlotsData, SpritesAndTitles,
-/// RefineControl, BuildingsData, InteractionControl), the HUD, every station panel with its widget,
+/// RefineControl, BuildingsData, LootController, InteractionControl), the HUD, every station panel with its widget,
 /// and the hero. Build makes it; the engine starts it on the next frame.</summary>
 public class Island : HostTest
 {
@@ -41,6 +41,7 @@ public class Island : HostTest
         Slots = Root.AddComponent<AllSlotsData>();
         Root.AddComponent<RefineControl>();
         Root.AddComponent<BuildingsData>();
+        Root.AddComponent<LootController>();
         var extras = new Component[extra.Length];
         for (int i = 0; i < extra.Length; i++) extras[i] = Root.AddComponent(extra[i]);
         Interaction = Root.AddComponent<InteractionControl>();
@@ -55,8 +56,11 @@ public class Island : HostTest
         Weapon.Slots = Slots;
         Hero.AddComponent<ThirdPersonCharacter>();
 
-        Known = new Component[] { Slots, Sprites, Interaction, Ui, Audio, HeroStats, Abilities, Weapon, Root.GetComponent<RefineControl>(), Root.GetComponent<BuildingsData>() };
+        Known = new Component[] { Slots, Sprites, Interaction, Ui, Audio, HeroStats, Abilities, Weapon, Root.GetComponent<RefineControl>(), Root.GetComponent<BuildingsData>(), Root.GetComponent<LootController>() };
         foreach (Component c in extras) Known = Append(Known, c);
+        Fill(Root.GetComponent<LootController>(), 1, Known);
+        Fill(Abilities, 1, Known);
+        foreach (Component c in extras) Fill(c, 1, Known);
         Fill(Interaction, 12, Known);
         Fill(Ui, 12, Known);
         Interaction.Tint = Fill(Add<TintControl>(Interaction.Closer), 1);
@@ -82,7 +86,7 @@ public class Island : HostTest
         Fill(Slots.Furnance, 5);
         Slots.BuildV = Panel<BuildVidget>(Interaction.BuildV);
         Slots.BuildV.ReciepiesItems = new BuildDetails[0];
-        Slots.BuildV.Dragger = Add<ReciepesScroll>(Interaction.BuildV);
+        Slots.BuildV.Dragger = Make<ReciepesScroll>("List", Interaction.BuildV, ui: true);
         Slots.EquipmentV = Panel<EquipmentVidget>(Interaction.EquipmentV);
         Slots.SharpenV = Panel<SharpenVidget>(Interaction.SharpenV);
         Slots.EnchantV = Panel<EnchantVidget>(Interaction.EnchantV);
@@ -99,14 +103,19 @@ public class Island : HostTest
         Panel<EnemyInfoVidget>(Interaction.EnemyInfoV);
         Panel<TransmogVidget>(Interaction.TransmogV);
         Panel<InfoVidget>(Interaction.InfoV);
-        Panel<WorkbenchVidget>(Interaction.AnvilV);
-        Panel<WorkbenchVidget>(Interaction.WorkbenchV);
+        Panel<WorkbenchVidget>(Interaction.AnvilV).Dragger = Make<ReciepesScroll>("List", Interaction.AnvilV, ui: true);
+        Panel<WorkbenchVidget>(Interaction.WorkbenchV).Dragger = Make<ReciepesScroll>("List", Interaction.WorkbenchV, ui: true);
 
         Tooltip = Fill(Make<TooltipVidget>("Tooltip", null, ui: true), 1, Known);
         Drag = Fill(Add<DragVidget>(Make<UnityEngine.UI.Image>("Drag", null, ui: true)), 1, Known);
         Add<UnityEngine.UI.Image>(Drag.Split);
         Add<UnityEngine.UI.Image>(Drag.Delete);
         Add<UnityEngine.UI.Image>(Drag.Border);
+        // On the screen the split and delete zones stand apart from the slots and the icon.
+        Drag.Split.parent = null;
+        Drag.Split.position = new Vector3(50000, 0, 0);
+        Drag.Delete.parent = null;
+        Drag.Delete.position = new Vector3(60000, 0, 0);
         Drag.Inventory = Inventory;
         Slots.AllSlots = new RectTransform[300];
         var slotRoot = Make<RectTransform>("Slots", null, ui: true);

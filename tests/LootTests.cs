@@ -11,9 +11,8 @@ public class LootTests : Island
     void Visit(string scene)
     {
         EngineHost.Reset(scene, keepPrefs: true);
-        Build(typeof(LootController));
+        Build();
         Loot = Root.GetComponent<LootController>();
-        Loot.AllSlots = Slots;
         Frames(0.2f);
     }
 
