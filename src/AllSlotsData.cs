@@ -62,7 +62,7 @@ public class AllSlotsData : MonoBehaviour
         {
 
 
-            // First run: the 300 blank slots are written out so that a save exists from now on.
+            // First run: the saved slots are written out empty so that a save exists from now on.
             SaveToPrefs();
         }
         // Order matters. Slot 45 is rebuilt first. StaticFieldsCleanup then derives type, flags
@@ -121,6 +121,8 @@ public class AllSlotsData : MonoBehaviour
         // the item names.
         for (int i = 0; i < AllSlotsItems.Length; i++)
         {
+            // A slot that is never saved stays as Start made it.
+            if (!PlayerPrefs.HasKey("Type" + i)) continue;
             AllSlotsItems[i].Type = PlayerPrefs.GetString("Type" + i);
             AllSlotsItems[i].Quantity = PlayerPrefs.GetInt("Quantity" + i);
             AllSlotsItems[i].Description1 = PlayerPrefs.GetString("Description1_" + i);
@@ -159,8 +161,8 @@ public class AllSlotsData : MonoBehaviour
         }
 
         // Only slots 0–11, 40–44, 50–79, 150–153, 155–158 and 270 are written. Any other slot is
-        // never saved, so what it holds lasts only for the session. LoadFromPrefs still reads all
-        // 300 indexes back.
+        // never saved, so what it holds lasts only for the session, and LoadFromPrefs leaves it
+        // Empty.
         for (int i = 0; i < 12; i++)
         {
           

@@ -48,12 +48,12 @@ public class ChestItem : MonoBehaviour
                 Tooltip.GetComponent<TooltipHandler>().Open();
                 if (!IsLoot)
                 {
-                    // Both branches read chest row 0, whatever chest is open.
+                    // Chest slots read chest row 0, whatever chest is open.
                     Tooltip.GetComponent<TooltipHandler>().FormTooltip(InvData.ChestsItems[0, IndexOfSlot - 700]);
                 }
                 else
                 {
-                    Tooltip.GetComponent<TooltipHandler>().FormTooltip(InvData.ChestsItems[0, IndexOfSlot - 800]);
+                    Tooltip.GetComponent<TooltipHandler>().FormTooltip(Index);
                 }
             }
         }

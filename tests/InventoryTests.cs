@@ -195,8 +195,8 @@ public class InventoryTests : IslandPlay
         Assert.Equal(new[] { 9, 4, 3 }, new[] { At(2).Quantity, At(41).Quantity, At(40).SimpleMax });
         Assert.Equal(Sprites.ItemSprites[2], At(2).ItemSprite);
         Assert.Equal("4", Ui.HealNum.text);
-        // Slot 20 is not among the saved slots.
-        Assert.Equal("", At(20).Description1);
+        // Slot 20 is not among the saved slots: it comes back Empty.
+        Assert.Equal(("", "Empty"), (At(20).Description1, At(20).Type));
         NoErrors();
     }
 

@@ -213,6 +213,10 @@ public class NumberedInventoryTests : HostTest
         Open();
         loot.FormList(2);
         Assert.Equal(("10", 30), (loot.ChestItems[0].Nums.text, loot.ChestItems[0].Index));
+        loot.ChestItems[0].DownState(); // the tooltip names the loot item, not chest cell 0
+        Frames(0.2f);
+        Assert.Equal("title30", Tip.Header.text);
+        loot.ChestItems[0].UpState();
 
         DragTo(loot.ChestItems[0], Slots[0]);
         Assert.Equal((30, 10, 0, 0), (Inv.ArrayOfInventory[0], Inv.ArrayOfInventoryNums[0], Inv.LootItems[2, 0], Inv.LootItemsNums[2, 0]));
