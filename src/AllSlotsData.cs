@@ -158,6 +158,7 @@ public class AllSlotsData : MonoBehaviour
         if (SceneManager.GetActiveScene().name == "Beach")
         {
             PlayerPrefs.SetString("LastRefineSave", tempTimeInString);
+            RefineCtrl.SaveState();
         }
 
         // Only slots 0–11, 40–44, 50–79, 150–153, 155–158 and 270 are written. Any other slot is

@@ -99,12 +99,39 @@ public class RefineControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs both stations for the time the game was away from the Beach. AllSlotsData calls it
-    /// right after loading, before it derives the items' flags from their names, so that is done
-    /// here first; AllSlotsData redraws and saves afterwards.
+    /// Keeps both stations' state in the save; AllSlotsData calls it on the Beach, where it also
+    /// stamps LastRefineSave.
+    /// </summary>
+    public void SaveState()
+    {
+        PlayerPrefs.SetInt("CampfireIsWorking", CampfireIsWorking ? 1 : 0);
+        PlayerPrefs.SetInt("FurnanceIsWorking", FurnanceIsWorking ? 1 : 0);
+        PlayerPrefs.SetFloat("CampfireFuelTimer", CampfireFuelTimer);
+        PlayerPrefs.SetFloat("FurnanceFuelTimer", FurnanceFuelTimer);
+        for (int i = 0; i < 3; i++)
+        {
+            PlayerPrefs.SetFloat("CookingTimer" + i, CookingTimers[i]);
+            PlayerPrefs.SetFloat("FurnanceTimer" + i, FurnanceTimers[i]);
+        }
+    }
+
+    /// <summary>
+    /// Runs both stations, from the state saved with the LastRefineSave stamp, for the time the
+    /// game was away from the Beach. AllSlotsData calls it right after loading, before it derives
+    /// the items' flags from their names, so that is done here first; AllSlotsData redraws and
+    /// saves afterwards.
     /// </summary>
     public void CalculateResLastConnection(int elapsedMs)
     {
+        CampfireIsWorking = PlayerPrefs.GetInt("CampfireIsWorking") == 1;
+        FurnanceIsWorking = PlayerPrefs.GetInt("FurnanceIsWorking") == 1;
+        CampfireFuelTimer = PlayerPrefs.GetFloat("CampfireFuelTimer");
+        FurnanceFuelTimer = PlayerPrefs.GetFloat("FurnanceFuelTimer");
+        for (int i = 0; i < 3; i++)
+        {
+            CookingTimers[i] = PlayerPrefs.GetFloat("CookingTimer" + i);
+            FurnanceTimers[i] = PlayerPrefs.GetFloat("FurnanceTimer" + i);
+        }
         AllSlots.StaticFieldsCleanup();
         Run(elapsedMs / 1000f);
     }

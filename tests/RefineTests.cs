@@ -116,18 +116,21 @@ public class RefineTests : Island
     [Fact]
     public void TimeAwayYieldsItsProducts()
     {
+        Drop("Wood", 1, 150);
+        Drop("Fish", 1, 151);
         Drop("Wood", 2, 155);
         Drop("Ore", 3, 156);
+        Frames(2f);
         PlayerPrefs.SetString("LastRefineSave", Convert.ToString(DateTime.Now.AddSeconds(-25)));
 
-        // The unit burning at the restart is lost; the second one runs the 25 s away.
+        // The units burning when the Beach was left go on burning through the 25 s away.
         EngineHost.Reset("Beach", keepPrefs: true);
         Start();
-        Assert.Equal("Iron", Slots.AllSlotsItems[0].Description1);
-        Assert.Equal(2, Slots.AllSlotsItems[0].Quantity);
-        Assert.Equal(1, Slots.AllSlotsItems[156].Quantity);
-        Assert.Equal("Empty", Slots.AllSlotsItems[155].Type);
-        Assert.True(Refine.FurnanceIsWorking);
+        Assert.Equal(("Soup", "Iron"), (Slots.AllSlotsItems[0].Description1, Slots.AllSlotsItems[1].Description1));
+        Assert.Equal(2, Slots.AllSlotsItems[1].Quantity);
+        Assert.Equal("Empty", Slots.AllSlotsItems[151].Type);
+        Assert.Equal((1, 1), (Slots.AllSlotsItems[155].Quantity, Slots.AllSlotsItems[156].Quantity));
+        Assert.True(Refine.FurnanceIsWorking && Refine.CampfireIsWorking);
         NoErrors();
     }
 }
