@@ -46,6 +46,11 @@ public class BossFirewall : MonoBehaviour
 	
 	void Update()
 	{
+		// The wall hides once the boss is dead.
+		if (IsEnd == false && Enemy.IsDead())
+		{
+			HideWall();
+		}
 		DamageTimerCurrent += Time.deltaTime;
         // The tick runs even before the wall can do damage. Hits need both the player inside and
         // the wall armed.

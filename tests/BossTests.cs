@@ -158,6 +158,23 @@ public class BossTests : HostTest
     }
 
     [Fact]
+    public void WallsOfALichKilledBetweenCastsStopBurningAndGo()
+    {
+        Arena("ArenaFire");
+        lich.SendMessage("OnTriggerEnter", heroCollider);
+        Frames(boss.AbilityTimerOriginal + 2.3f);
+        Assert.Equal(3, Cast<BossFirewall>().Count);
+        GameObject wall = Cast<BossFirewall>()[0];
+        lichStats.TakeDamage(1000);
+        hero.transform.position = wall.transform.position;
+        wall.SendMessage("OnTriggerEnter", heroCollider);
+        Frames(2f);
+        Assert.Equal(100, heroStats.Hp);
+        Assert.Empty(Cast<BossFirewall>());
+        NoErrors();
+    }
+
+    [Fact]
     public void PoisonCloudsHurtInsideTotemsHealTheBarFollowsAndDeathEndsTheSpells()
     {
         Arena("ArenaPoison");

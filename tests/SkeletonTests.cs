@@ -120,6 +120,56 @@ public class SkeletonTests : Island
     }
 
     [Fact]
+    public void SkeletonHitsKillTheHeroAndTheMapOpens()
+    {
+        MakeHero(new Vector3(3f, 0f, 0f));
+        var fader = Add<FaderOut>(Make<UnityEngine.UI.Image>("Fader", null, ui: true));
+        fader.AudioMusicCtrl = Add<AudioMusicController>(Make<AudioSource>("Music"));
+        fader.AudioUiCtrl = Make<AudioUiController>("Audio");
+        var gameplay = Make<GameplayControl>();
+        gameplay.Fader = fader;
+        hero.GetComponent<ThirdPersonCharacter>().Gameplay = gameplay;
+        var heroStats = hero.GetComponent<StatController>();
+        heroStats.Hp = 10;
+        var s = Skeleton(Vector3.zero);
+        Frames(0.1f);
+        s.gameObject.SendMessage("OnTriggerEnter", heroCollider);
+        Frames(1.5f);
+        Assert.Equal((3, "IslandA", 0), (heroStats.Hp, ActiveScene, PlayerPrefs.GetInt("RecentlyDied")));
+        Frames(1f);
+        Assert.Equal(("Map", 1), (ActiveScene, PlayerPrefs.GetInt("RecentlyDied")));
+        NoErrors();
+    }
+
+    [Fact]
+    public void RelicsChangeTheHitOfTheirWearerAndOfTheAttacker()
+    {
+        Build();
+        Frames(0.1f);
+        hero = Hero;
+        hero.transform.position = new Vector3(3f, 0f, 0f);
+        heroCollider = hero.AddComponent<Collider>();
+        Abilities.Collar1 = new[] { 0, 0, 0, 0, 0, 0, 0, 5, 0, 20 };
+        var relic = Slots.AllSlotsItems[0];
+        (relic.Type, relic.Description1, relic.Description2, relic.Quantity) = ("Relic", "Collar", "1", 1);
+        Slots.TryToSwap(0, 42);
+        var s = Skeleton(Vector3.zero);
+        Frames(0.1f);
+        s.gameObject.SendMessage("OnTriggerEnter", heroCollider);
+        Frames(1f);
+        Assert.Equal(98, HeroStats.Hp);     // simple 7, less 5 Simple protection
+
+        var bonus = Add<AbilitiesController>(s);
+        bonus.PlusSimpleDamage = 4;
+        Frames(1f);
+        Assert.Equal(92, HeroStats.Hp);     // 7 + 4 - 5
+        bonus.PlusTrickyChance = 100;
+        Frames(1f);
+        Assert.Equal(92, HeroStats.Hp);     // now perfect: 12 - 20 Tricky protection, never below 0
+        NoErrors();
+    }
+
+    [Fact]
     public void IslandControllerGivesEachSkeletonItsOwnPointWeaponAndLevel()
     {
         MakeHero(new Vector3(100f, 0f, 0f));

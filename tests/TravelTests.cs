@@ -148,18 +148,4 @@ public class TravelTests : Island
         Assert.NotEqual("", PlayerPrefs.GetString("LastUnlockedDarkwood"));
         NoErrors();
     }
-
-    [Fact]
-    public void DieOpensMap()
-    {
-        NewFader();
-        var gameplay = Make<GameplayControl>();
-        gameplay.Fader = Fader;
-        Frames(0.1f);
-        gameplay.Die();
-        Frames(1f);
-        NoErrors();
-        Assert.Equal("Map", ActiveScene);
-        Assert.Equal(1, PlayerPrefs.GetInt("RecentlyDied"));
-    }
 }
