@@ -59,21 +59,26 @@ public class BootTests : HostTest
     }
 
     [Fact]
-    public void PlayButtonFadesThenActivatesThePreloadedScene()
+    public void ChessMenuShowsStoredSweetsAndPlayFadesIntoChess()
     {
-        var fader = Make<Image>("Fader", null, ui: true);
+        EngineHost.Reset("Menu");
+        EngineHost.Scenes = ChessScenes;
+        PlayerPrefs.SetInt("FirstLaunch", 1);
+        PlayerPrefs.SetInt("Sweets", 7);
+        var menu = Make<MenuData>();
+        menu.SweetsT = Make<TMPro.TextMeshProUGUI>("Sweets", menu, ui: true);
         var play = Make<GoToGame>("Play", null, ui: true);
-        play.Fader = fader;
+        play.Fader = Make<Image>("Fader", null, ui: true);
         Frames(1f);
-        Assert.Equal("Loading", ActiveScene);
+        Assert.Equal(("7", "Menu"), (menu.SweetsT.text, ActiveScene));
         play.DownState();
         Assert.Equal(0.8f, play.transform.localScale.x, 3);
-        play.UpState();
+        Frames(0.1f);
         play.UpState();
         Frames(0.28f);
-        Assert.Equal("Loading", ActiveScene);
+        Assert.Equal("Menu", ActiveScene);
         Frames(0.1f);
-        Assert.Equal("Beach", ActiveScene);
+        Assert.Equal("Chess", ActiveScene);
         NoErrors();
     }
 }

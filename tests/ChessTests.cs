@@ -39,7 +39,7 @@ public abstract class ChessScene : HostTest
     protected GameSettingsBtn SettingsBtn;
     GameObject prefabs;
 
-    protected ChessScene() : base("Chess") { }
+    protected ChessScene() : base("Chess") { EngineHost.Scenes = ChessScenes; }
 
     protected void Build()
     {
@@ -336,6 +336,6 @@ public class ChessTests : ChessScene
         Assert.NotEqual("Round 1", Banner.ThisText.text);
         if (playerWins) GUI.Winner(); else GUI.ExitToMainMenu();
         Assert.Equal((playerWins ? 3 : 0, 2), (PlayerPrefs.GetInt("Sweets"), PlayerPrefs.GetInt("SweetsLeft")));
-        Assert.Equal("Loading", ActiveScene);
+        Assert.Equal("Menu", ActiveScene);
     }
 }

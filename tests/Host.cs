@@ -13,6 +13,8 @@ public abstract class HostTest
 {
     public static readonly string[] Scenes =
         { "Loading", "Beach", "Map", "IslandA", "IslandB", "Darkwood", "Darkwood2", "ArenaFire", "ArenaPoison", "ArenaDark", "Chess" };
+    /// <summary>The chess game's own scene list: its menu, then the board.</summary>
+    public static readonly string[] ChessScenes = { "Menu", "Chess" };
 
     protected HostTest() : this("Loading") { }
     protected HostTest(string scene)
