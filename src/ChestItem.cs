@@ -48,8 +48,8 @@ public class ChestItem : MonoBehaviour
                 Tooltip.GetComponent<TooltipHandler>().Open();
                 if (!IsLoot)
                 {
-                    // Chest slots read chest row 0, whatever chest is open.
-                    Tooltip.GetComponent<TooltipHandler>().FormTooltip(InvData.ChestsItems[0, IndexOfSlot - 700]);
+                    // Index holds the item the open chest's FormList put in this slot.
+                    Tooltip.GetComponent<TooltipHandler>().FormTooltip(Index);
                 }
                 else
                 {

@@ -53,7 +53,7 @@ public class DeleteVidget : MonoBehaviour
             AllData.AllSlotsItems[IndexDeletedItem].Type = "Empty";
             AllData.CleanupEmptySlots();
             AllData.Refresh();
-            Cancel();
+            GetComponent<RectTransform>().localPosition = new Vector3(0, 9999, 0);
             AudioUiCtrl.BtnPlay();
         }
         else

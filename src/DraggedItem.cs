@@ -61,6 +61,8 @@ public class DraggedItem : MonoBehaviour
                 {
                     if (Vector3.Distance(GetComponent<RectTransform>().position, Chest.ChestItems[i].GetComponent<RectTransform>().position) <= 59)
                     {
+                        Border.GetComponent<Image>().sprite = BorderSimple;
+                        Border.GetComponent<RectTransform>().sizeDelta = new Vector2(133, 133);
                         Border.position = Chest.ChestItems[i].GetComponent<RectTransform>().position;
                         // Target codes: 0 to 99 backpack, 100/200/300 actions, 500 to 503 furnace
                         // fuel and slots, 601 tool, 602 to 604 loot sources, 700s chest, 800s
@@ -75,6 +77,8 @@ public class DraggedItem : MonoBehaviour
                 {
                     if (Vector3.Distance(GetComponent<RectTransform>().position, Loot.ChestItems[i].GetComponent<RectTransform>().position) <= 59)
                     {
+                        Border.GetComponent<Image>().sprite = BorderSimple;
+                        Border.GetComponent<RectTransform>().sizeDelta = new Vector2(133, 133);
                         Border.position = Loot.ChestItems[i].GetComponent<RectTransform>().position;
                         SlotToDrop = 800 + i;
                     }

@@ -63,10 +63,10 @@ public class EnchantBtn : MonoBehaviour
                 AllSlots.AllSlotsItems[221].Description2 = "3";
             }
             // The leftover goes into the first empty slot among 0 to 11, which the cleanup above
-            // is relied on to provide. A leftover of 0 still creates a stack.
+            // is relied on to provide. A leftover of 0 creates no stack.
             for (int i = 0; i < 12; i++)
             {
-                if (AllSlots.AllSlotsItems[i].Type == "Empty")
+                if (EssenceNum > 0 && AllSlots.AllSlotsItems[i].Type == "Empty")
                 {
                     AllSlots.AllSlotsItems[i].Type = "Resource";
                     AllSlots.AllSlotsItems[i].Description1 = "Magic Essence";

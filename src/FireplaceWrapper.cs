@@ -85,7 +85,7 @@ public class FireplaceWrapper : MonoBehaviour
                         // a full cycle.
                         Timers[i] = 10;
                         // The product is placed first, then the source count is decreased; a stack
-                        // reaching 0 clears its item id.
+                        // reaching 0 clears its item id, unless the product took its slot.
                         TryToFindEmptySlot(i);
                         InvData.FireplaceItemsNums[FireplaceIndex, i] -= 1;
                         if (InvData.FireplaceItemsNums[FireplaceIndex, i] <= 0)
@@ -132,7 +132,8 @@ public class FireplaceWrapper : MonoBehaviour
     /// <summary>
     /// Looks up the item's position in CookingArray and adds one ResultArray product at the same
     /// position, stacking onto a slot that already holds it or else into the first empty slot 1 to
-    /// 3. If no slot fits, the product is lost.
+    /// 3, else into slot i if its last unit is the one cooking. If no slot fits, the product is
+    /// lost.
     /// </summary>
     private void TryToFindEmptySlot(int i)
     {
@@ -167,6 +168,12 @@ public class FireplaceWrapper : MonoBehaviour
                     InvData.FireplaceItems[FireplaceIndex, a] = ResultArray[Index];
                     InvData.FireplaceItemsNums[FireplaceIndex, a] += 1;
                     break;
+                }
+                // With no empty slot, the slot whose last unit is cooking takes the product.
+                if (a == 3 && InvData.FireplaceItemsNums[FireplaceIndex, i] == 1)
+                {
+                    InvData.FireplaceItems[FireplaceIndex, i] = ResultArray[Index];
+                    InvData.FireplaceItemsNums[FireplaceIndex, i] += 1;
                 }
             }
         }

@@ -79,7 +79,7 @@ public class InventoryScreen : MonoBehaviour
             } else  if (InvData.ArrayOfInventory[b] != 0)
             {
                 // Slot b holds something that is not a tool, so the current tool goes to the first
-                // empty slot instead; with no empty slot it stays where it is.
+                // empty slot instead and work stops; with no empty slot it stays where it is.
                 for (int i = 0; i < InvData.ArrayOfInventory.Length; i++) // Ставим инструмент в любую ячейку
                 {
                     if (InvData.ArrayOfInventory[i] == 0)
@@ -88,6 +88,7 @@ public class InventoryScreen : MonoBehaviour
                         InvData.ArrayOfInventoryNums[i] = InvData.ResourcePlacesNums[ResControl.PlaceIndex, 0];
                         InvData.ResourcePlaces[ResControl.PlaceIndex, 0] = 0;
                         InvData.ResourcePlacesNums[ResControl.PlaceIndex, 0] = 0;
+                        ResControl.IsWorking = false;
                         break;
                     }
                 }
@@ -137,11 +138,11 @@ public class InventoryScreen : MonoBehaviour
                 InvData.ResourcePlacesNums[ResControl.PlaceIndex, b - 601] = 0;
             } else
             {
-                // Otherwise the first slot that is empty or holds the same id takes the loot; with
-                // none the loot stays in place.
+                // Otherwise the first slot that holds the same id, or else the first empty one, takes
+                // the loot; with none the loot stays in place.
                 for (int i = 0; i < InvData.ArrayOfInventory.Length; i++)
                 {
-                    if (InvData.ArrayOfInventory[i] == 0 || InvData.ArrayOfInventory[i] == InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601])
+                    if ((InvData.ArrayOfInventory[i] == 0 && System.Array.IndexOf(InvData.ArrayOfInventory, InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601]) < 0) || InvData.ArrayOfInventory[i] == InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601])
                     {
                         InvData.ArrayOfInventory[i] = InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601];
                         InvData.ArrayOfInventoryNums[i] = InvData.ArrayOfInventoryNums[i] + InvData.ResourcePlacesNums[ResControl.PlaceIndex, b - 601];

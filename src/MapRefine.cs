@@ -20,15 +20,14 @@ public class MapRefine : MonoBehaviour
 
     void Update()
     {
-        // Any time beyond one second is thrown away when the timer resets, so the count runs
-        // slightly slow.
+        // Time beyond one second is carried into the next second when the timer resets.
         if (TimerForRefineSaver < 1)
         {
             TimerForRefineSaver += Time.deltaTime;
         }
         else
         {
-            TimerForRefineSaver = 0;
+            TimerForRefineSaver += Time.deltaTime - 1;
             MapRefineBoxStaic.MapSavedMs += 1;
         }
     }

@@ -25,9 +25,8 @@ public class MessageVidget : MonoBehaviour
     /// </summary>
     public void FormVidget(string Place)
     {
-        // This kills tweens targeted at the component, not at the RectTransform, so an earlier
-        // scale tween may still be running.
-        this.DOKill();
+        // Kills the earlier scale tween on the RectTransform before the new bounce starts.
+        GetComponent<RectTransform>().DOKill();
         GetComponent<RectTransform>().DOScale(new Vector3(1.05f,1.05f,1.05f),0.1f).SetEase(Ease.OutSine).OnComplete(FinishBounce);
         if (Place == "Cave")
         {
@@ -72,7 +71,7 @@ public class MessageVidget : MonoBehaviour
             LuckyMessage.localPosition = new Vector3(0, 0, 0);
             WellMessage.localPosition = new Vector3(0, 9999, 0);
             GoblinMessage.localPosition = new Vector3(0, 9999, 0);
-            // Each time the Lucky message opens, one coin is spent, with no check of the balance.
+            // Each time the Lucky message opens, one coin is spent if the player has one.
             RemoveCoin();
         }
 
@@ -108,8 +107,8 @@ public class MessageVidget : MonoBehaviour
         return Flag;
     }
     /// <summary>
-    /// Merges all coin stacks into one, minus a single coin. With zero coins, this writes a stack
-    /// of -1.
+    /// Merges all coin stacks into one, minus a single coin. With zero coins, or none left, no
+    /// stack is written.
     /// </summary>
     public void RemoveCoin()
     {
@@ -129,7 +128,7 @@ public class MessageVidget : MonoBehaviour
         AllData.CleanupEmptySlots();
         for (int i = 0; i < 12; i++)
         {
-            if (AllData.AllSlotsItems[i].Type == "Empty")
+            if (Abc > 0 && AllData.AllSlotsItems[i].Type == "Empty")
             {
                 AllData.AllSlotsItems[i].Type = "Resource";
                 AllData.AllSlotsItems[i].Description1 = "Coins";

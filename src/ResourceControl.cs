@@ -198,8 +198,8 @@ public class ResourceControl : MonoBehaviour
 
     /// <summary>
     /// Adds slot k of the tool's drop table to the first inventory cell that already holds that
-    /// item, or to the first empty cell. If neither exists, the drop is lost. With bare hands, only
-    /// k == 0 adds anything, one item at a time.
+    /// item, or, if none does, to the first empty cell. If neither exists, the drop is lost. With
+    /// bare hands, only k == 0 adds anything, one item at a time.
     /// </summary>
     void AddResource(int k)
     {
@@ -209,7 +209,7 @@ public class ResourceControl : MonoBehaviour
             {
                 for (int i = 0; i < InvData.ArrayOfInventory.Length; i++)
                 {
-                    if (InvData.ArrayOfInventory[i] == 0 || InvData.ArrayOfInventory[i] == PlaceIndex+1)
+                    if ((InvData.ArrayOfInventory[i] == 0 && Array.IndexOf(InvData.ArrayOfInventory, PlaceIndex + 1) < 0) || InvData.ArrayOfInventory[i] == PlaceIndex+1)
                     {
                         InvData.ArrayOfInventory[i] = PlaceIndex + 1;
                         InvData.ArrayOfInventoryNums[i]++;
@@ -224,7 +224,7 @@ public class ResourceControl : MonoBehaviour
             {
                 // An unset drop slot has id 0, which would match an empty cell. That writes id 0
                 // with a count of 0 into it.
-                if (InvData.ArrayOfInventory[i] == 0 || InvData.ArrayOfInventory[i] == ArrayOfProduction[ToolIndex, k, 0])
+                if ((InvData.ArrayOfInventory[i] == 0 && Array.IndexOf(InvData.ArrayOfInventory, ArrayOfProduction[ToolIndex, k, 0]) < 0) || InvData.ArrayOfInventory[i] == ArrayOfProduction[ToolIndex, k, 0])
                 {
                     InvData.ArrayOfInventory[i] = ArrayOfProduction[ToolIndex, k, 0];
                     InvData.ArrayOfInventoryNums[i] += ArrayOfProduction[ToolIndex, k, 1];

@@ -47,7 +47,7 @@ public class ToolSlotDrag : MonoBehaviour
 	{
 		transform.GetComponent<RectTransform>().localScale = new Vector3(1.2f,-1.2f,1.2f);
  
-		if (!ResPlace.IsWorking)
+		if (!ResPlace.IsWorking || IsDrugged)
 		{
 			if (!IsDrugged) 
 			{	

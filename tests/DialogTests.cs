@@ -161,6 +161,9 @@ public class DialogTests : Island
         int coins = 0;
         for (int i = 0; i < 12; i++) if (Slots.AllSlotsItems[i].Description1 == "Coins") coins += Slots.AllSlotsItems[i].Quantity;
         Assert.Equal(1, coins);
+        coin.UpState();                             // the last coin, then none left
+        coin.UpState();
+        for (int i = 0; i < 12; i++) Assert.NotEqual("Coins", Slots.AllSlotsItems[i].Description1);
         NoErrors();
     }
 

@@ -153,6 +153,13 @@ public class NumberedInventoryTests : HostTest
         Assert.Equal((2, 10, 0), (Inv.ArrayOfInventory[0], Inv.ArrayOfInventoryNums[0], Inv.ChestsItems[0, 3]));
         Assert.Equal((2, 10), (PlayerPrefs.GetInt("Inv0"), PlayerPrefs.GetInt("InvNums0")));
         Assert.Equal("", chest.ChestItems[3].Nums.text);
+        chest.ChestIndex = 1; // a second chest: the tooltip names its own item
+        Inv.ChestsItems[1, 0] = 17; Inv.ChestsItemsNums[1, 0] = 2;
+        chest.FormList();
+        chest.ChestItems[0].DownState();
+        Frames(0.2f);
+        Assert.Equal("title17", Tip.Header.text);
+        chest.ChestItems[0].UpState();
 
         Put(1, 12, 3); Put(2, 12, 5);
         DragTo(Slots[1], Slots[2]); // a tool never stacks: the two swap
@@ -283,6 +290,15 @@ public class NumberedInventoryTests : HostTest
         Assert.Equal((2, 18, 1), (Inv.FireplaceItemsNums[0, 1], Inv.FireplaceItems[0, 2], Inv.FireplaceItemsNums[0, 2]));
         Frames(10f);
         Assert.Equal((false, 2, 0), (fire.CookingIsOn, Inv.FireplaceItemsNums[0, 1], Inv.FireplaceItems[0, 0]));
+
+        // The last berry cooks while the other slots hold ore and iron: the meal takes its place.
+        Inv.FireplaceItems[0, 0] = 2; Inv.FireplaceItemsNums[0, 0] = 2;
+        Inv.FireplaceItemsNums[0, 1] = 1;
+        Inv.FireplaceItems[0, 2] = 4; Inv.FireplaceItemsNums[0, 2] = 1;
+        Inv.FireplaceItems[0, 3] = 5; Inv.FireplaceItemsNums[0, 3] = 1;
+        fire.FormList();
+        Frames(10.2f);
+        Assert.Equal((18, 1, 4, 5), (Inv.FireplaceItems[0, 1], Inv.FireplaceItemsNums[0, 1], Inv.FireplaceItems[0, 2], Inv.FireplaceItems[0, 3]));
         NoErrors();
     }
 
@@ -309,27 +325,30 @@ public class NumberedInventoryTests : HostTest
         Drag.IsTool = true;
         Open();
 
-        start.UpState(); // bare hands: one grass into the first free slot, then work stops
+        start.UpState(); // bare hands: one grass onto the starter grass, then work stops
         Frames(3.1f);
-        Assert.Equal((1, 1, false), (Inv.ArrayOfInventory[0], Inv.ArrayOfInventoryNums[0], res.IsWorking));
+        Assert.Equal((0, 7, false), (Inv.ArrayOfInventory[0], Inv.ArrayOfInventoryNums[8], res.IsWorking));
 
         Put(7, 12, 3);
         DragTo(Slots[7], tool); // a tool in the slot starts work
         Assert.Equal((12, 3, true), (Inv.ResourcePlaces[0, 0], Inv.ResourcePlacesNums[0, 0], res.IsWorking));
         Frames(3.1f);
-        Assert.Equal((4, 18, 1, 2), (Inv.ArrayOfInventoryNums[0], Inv.ArrayOfInventory[1], Inv.ArrayOfInventoryNums[1], Inv.ResourcePlacesNums[0, 0]));
+        Assert.Equal((10, 18, 1, 2), (Inv.ArrayOfInventoryNums[8], Inv.ArrayOfInventory[0], Inv.ArrayOfInventoryNums[0], Inv.ResourcePlacesNums[0, 0]));
         Assert.Equal(("item1", "item18"), (shown.Loot1.GetComponent<Image>().sprite.name, shown.Loot2.GetComponent<Image>().sprite.name));
         Assert.Equal(98f, Inv.GetComponent<TimerControl>().PlacesTimers[0, 0]);
 
         Inv.GetComponent<TimerControl>().PlacesTimers[0, 0] = 0; // no chance left: the roll fails
         Frames(3f);
-        Assert.Equal((4, 1, 1), (Inv.ArrayOfInventoryNums[0], Inv.ArrayOfInventoryNums[1], Inv.ResourcePlacesNums[0, 0]));
+        Assert.Equal((10, 1, 1), (Inv.ArrayOfInventoryNums[8], Inv.ArrayOfInventoryNums[0], Inv.ResourcePlacesNums[0, 0]));
         DragTo(tool, Slots[7]); // the tool dragged back stops work
         tool.UpState();
         Assert.Equal((12, 1, 0, false), (Inv.ArrayOfInventory[7], Inv.ArrayOfInventoryNums[7], Inv.ResourcePlaces[0, 0], res.IsWorking));
         tool.DownState();
         tool.UpState(); // a tap on the empty tool slot works by hand
         Assert.True(res.IsWorking);
+        DragTo(Slots[7], tool);
+        DragTo(tool, Slots[8]); // onto the grass: the tool goes to a free slot and work stops
+        Assert.Equal((12, 0, false), (Inv.ArrayOfInventory[1], Inv.ResourcePlaces[0, 0], res.IsWorking));
 
         var place = Fill(Make<ResourcePlaceController>("Place", null, true), 3);
         place.ResourceType = "Grass";

@@ -45,6 +45,11 @@ public class StationTests : IslandPlay
         enchant.UpState();
         Assert.Equal("2", At(221).Description2);
         Assert.Equal(15, At(0).Quantity);
+        // Exactly 30 pay for level 3 and leave no essence stack behind.
+        At(0).Quantity = 30;
+        enchant.UpState();
+        Assert.Equal("3", At(221).Description2);
+        Assert.Equal("Empty", At(0).Type);
         NoErrors();
     }
 
