@@ -154,7 +154,8 @@ public class SmelteryWrapper : MonoBehaviour
 	/// <summary>
 	/// SmeltingArray and ResultArray are parallel: the input at position j yields ResultArray[j].
 	/// The result joins an existing stack of the same item first, else takes the first empty slot
-	/// among 1 to 3; with neither, the item is lost while the ore is still consumed.
+	/// among 1 to 3, else the slot i if its last ore is the one smelting; with none, the item is
+	/// lost while the ore is still consumed.
 	/// </summary>
 	private void TryToFindEmptySlot(int i)
 	{
@@ -192,6 +193,12 @@ public class SmelteryWrapper : MonoBehaviour
 					InvData.SmelteryItems[SmelteryIndex,p] = ResultArray[OutZero];
 					InvData.SmelteryItemsNums[SmelteryIndex,p] = InvData.SmelteryItemsNums[SmelteryIndex,p] + 1;
 					break;
+				}
+				// With no empty slot, the slot whose last ore is smelting takes the result.
+				if (p == 3 && InvData.SmelteryItemsNums[SmelteryIndex,i] == 1)
+				{
+					InvData.SmelteryItems[SmelteryIndex,i] = ResultArray[OutZero];
+					InvData.SmelteryItemsNums[SmelteryIndex,i] = InvData.SmelteryItemsNums[SmelteryIndex,i] + 1;
 				}
 			}
 		}

@@ -299,6 +299,13 @@ public class NumberedInventoryTests : HostTest
         fire.FormList();
         Frames(10.2f);
         Assert.Equal((18, 1, 4, 5), (Inv.FireplaceItems[0, 1], Inv.FireplaceItemsNums[0, 1], Inv.FireplaceItems[0, 2], Inv.FireplaceItems[0, 3]));
+        Inv.SmelteryItems[0, 1] = 4; Inv.SmelteryItemsNums[0, 1] = 1; // so does the furnace's last ore
+        Inv.SmelteryItems[0, 2] = 17; Inv.SmelteryItemsNums[0, 2] = 1;
+        Inv.SmelteryItems[0, 3] = 18; Inv.SmelteryItemsNums[0, 3] = 1;
+        furnace.Timers[1] = 10;
+        furnace.FormList();
+        Frames(10.2f);
+        Assert.Equal((5, 1), (Inv.SmelteryItems[0, 1], Inv.SmelteryItemsNums[0, 1]));
         NoErrors();
     }
 
