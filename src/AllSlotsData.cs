@@ -94,7 +94,7 @@ public class AllSlotsData : MonoBehaviour
             // at 10:01:30 pass 90000 ms to the refine control.
             var tsp = newTime - Convert.ToDateTime(tempTimeInString);
             
-            RefineCtrl.CalculateResLastConnection((int)tsp.TotalMilliseconds);
+            RefineCtrl.CalculateResLastConnection((int)Math.Min(tsp.TotalMilliseconds, int.MaxValue));
             
            
         }
@@ -146,10 +146,9 @@ public class AllSlotsData : MonoBehaviour
 
     public void SaveToPrefs()
     {
-        // The time is stored as text in the current culture's default format and parsed back with
-        // Convert.ToDateTime in MakeRefine. Both sides must run under the same culture for the
-        // round trip to work.
-        string tempTimeInString = Convert.ToString(System.DateTime.Now);
+        // The time is stored as round-trip text, which Convert.ToDateTime in MakeRefine parses
+        // back under any culture.
+        string tempTimeInString = System.DateTime.Now.ToString("o");
 
 
 

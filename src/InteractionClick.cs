@@ -171,6 +171,8 @@ public class InteractionClick : MonoBehaviour
                     AudioUiCtrl.PortalPlay();
                     // Saved loot is cleared before leaving through this portal.
                     PlayerPrefs.SetString("LastSavedLoot", "");
+                    PlayerPrefs.SetString("LastSavedLootIslandA", "");
+                    PlayerPrefs.SetString("LastSavedLootIslandB", "");
                     Fader.Fade();
                  
                 }

@@ -10,6 +10,7 @@ public class LootController : MonoBehaviour {
     public ItemClass[] AllLootItems;
     public AllSlotsData AllSlots;
     private string CurrentScene;
+    private string IslandKey;
     
     /// <summary>
     /// Every slot starts as Empty with the first sprite before loot is formed or loaded, so any
@@ -32,6 +33,8 @@ public class LootController : MonoBehaviour {
         // Cached once here. CheckIfSavedLoot and FormLoot branch on this name, while LoadSavedLoot
         // and SaveLoot read the active scene again.
         CurrentScene = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+        // The Beach keeps the plain LastSavedLoot flag and Loot_ keys; each island adds its name.
+        IslandKey = CurrentScene == "Beach" ? "" : CurrentScene;
 
         // CheckIfSavedLoot returns true when nothing is saved for this scene, and that is the case
         // that rolls new loot.
@@ -45,15 +48,15 @@ public class LootController : MonoBehaviour {
 
     /// <summary>
     /// Returns true when the scene has no saved loot, and also for any scene not listed here.
-    /// Beach, IslandA and IslandB share the one LastSavedLoot flag. PlayerPrefs returns an empty
-    /// string for a missing key, which counts as unsaved.
+    /// Beach, IslandA and IslandB each have their own LastSavedLoot flag. PlayerPrefs returns an
+    /// empty string for a missing key, which counts as unsaved.
     /// </summary>
     private bool CheckIfSavedLoot() {
 
         var answer = true;
 
         if (CurrentScene == "Beach" || CurrentScene == "IslandA" || CurrentScene == "IslandB") {
-            if (PlayerPrefs.GetString("LastSavedLoot") != "") {
+            if (PlayerPrefs.GetString("LastSavedLoot" + IslandKey) != "") {
                 answer = false;
             }
         }
@@ -79,8 +82,11 @@ public class LootController : MonoBehaviour {
     /// </summary>
     private void FormLoot(string Scene) {
 
-        // This is set before any scene check, so it is written whatever the scene is.
-        PlayerPrefs.SetString("LastSavedLoot", "True");
+        // Only the Beach and the two islands set their own flag here; Darkwood and the Ruins set
+        // theirs below.
+        if (Scene == "Beach" || Scene == "IslandA" || Scene == "IslandB") {
+            PlayerPrefs.SetString("LastSavedLoot" + IslandKey, "True");
+        }
 
         // On Beach, crate 0 holds wood, iron and a pipe in its first three slots, and crates 1 to
         // 4 hold one stack each in their first slot.
@@ -245,22 +251,22 @@ public class LootController : MonoBehaviour {
     private void LoadSavedLoot() {
 
         if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Beach" || UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "IslandA" || UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "IslandB") {
-            // Beach and both islands read the same Loot_ keys, so they share one stored set.
+            // Beach and both islands read the Loot_ keys, each island under its own name.
             for (var i = 0; i < this.AllLootItems.Length; i++) {
-                this.AllLootItems[i].Type = PlayerPrefs.GetString("Loot_Type" + i.ToString());
-                this.AllLootItems[i].Quantity = PlayerPrefs.GetInt("Loot_Quantity" + i.ToString());
-                this.AllLootItems[i].Description1 = PlayerPrefs.GetString("Loot_Description1_" + i.ToString());
-                this.AllLootItems[i].Description2 = PlayerPrefs.GetString("Loot_Description2_" + i.ToString());
-                this.AllLootItems[i].DurabilityCurrent = PlayerPrefs.GetFloat("Loot_DurabilityCurrent" + i.ToString());
-                this.AllLootItems[i].DurabilityMax = PlayerPrefs.GetFloat("Loot_DurabilityMax" + i.ToString());
-                this.AllLootItems[i].SimpleMin = PlayerPrefs.GetInt("Loot_SimpleMin" + i.ToString());
-                this.AllLootItems[i].SimpleMax = PlayerPrefs.GetInt("Loot_SimpleMax" + i.ToString());
-                this.AllLootItems[i].GoodChance = PlayerPrefs.GetInt("Loot_GoodChance" + i.ToString());
-                this.AllLootItems[i].GoodMin = PlayerPrefs.GetInt("Loot_GoodMin" + i.ToString());
-                this.AllLootItems[i].GoodMax = PlayerPrefs.GetInt("Loot_GoodMax" + i.ToString());
-                this.AllLootItems[i].PerfectChance = PlayerPrefs.GetInt("Loot_PerfectChance" + i.ToString());
-                this.AllLootItems[i].PerfectMin = PlayerPrefs.GetInt("Loot_PerfectMin" + i.ToString());
-                this.AllLootItems[i].PerfectMax = PlayerPrefs.GetInt("Loot_PerfectMax" + i.ToString());
+                this.AllLootItems[i].Type = PlayerPrefs.GetString(IslandKey + "Loot_Type" + i.ToString());
+                this.AllLootItems[i].Quantity = PlayerPrefs.GetInt(IslandKey + "Loot_Quantity" + i.ToString());
+                this.AllLootItems[i].Description1 = PlayerPrefs.GetString(IslandKey + "Loot_Description1_" + i.ToString());
+                this.AllLootItems[i].Description2 = PlayerPrefs.GetString(IslandKey + "Loot_Description2_" + i.ToString());
+                this.AllLootItems[i].DurabilityCurrent = PlayerPrefs.GetFloat(IslandKey + "Loot_DurabilityCurrent" + i.ToString());
+                this.AllLootItems[i].DurabilityMax = PlayerPrefs.GetFloat(IslandKey + "Loot_DurabilityMax" + i.ToString());
+                this.AllLootItems[i].SimpleMin = PlayerPrefs.GetInt(IslandKey + "Loot_SimpleMin" + i.ToString());
+                this.AllLootItems[i].SimpleMax = PlayerPrefs.GetInt(IslandKey + "Loot_SimpleMax" + i.ToString());
+                this.AllLootItems[i].GoodChance = PlayerPrefs.GetInt(IslandKey + "Loot_GoodChance" + i.ToString());
+                this.AllLootItems[i].GoodMin = PlayerPrefs.GetInt(IslandKey + "Loot_GoodMin" + i.ToString());
+                this.AllLootItems[i].GoodMax = PlayerPrefs.GetInt(IslandKey + "Loot_GoodMax" + i.ToString());
+                this.AllLootItems[i].PerfectChance = PlayerPrefs.GetInt(IslandKey + "Loot_PerfectChance" + i.ToString());
+                this.AllLootItems[i].PerfectMin = PlayerPrefs.GetInt(IslandKey + "Loot_PerfectMin" + i.ToString());
+                this.AllLootItems[i].PerfectMax = PlayerPrefs.GetInt(IslandKey + "Loot_PerfectMax" + i.ToString());
             }
         }
 
@@ -539,7 +545,8 @@ public class LootController : MonoBehaviour {
 
     /// <summary>
     /// Writes all 100 slots under a key prefix chosen by the active scene: Darkwood_, Ruins_ for
-    /// Darkwood2 (the Ruins), or Loot_ for the three islands. Any other scene name writes nothing.
+    /// Darkwood2 (the Ruins), or Loot_ for the three islands, after the name of IslandA or
+    /// IslandB. Any other scene name writes nothing.
     /// </summary>
     private void SaveLoot() {
 
@@ -593,22 +600,22 @@ public class LootController : MonoBehaviour {
 
         if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Beach" || UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "IslandA" || UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "IslandB") {
             for (var i = 0; i < 100; i++) {
-                PlayerPrefs.SetString("Loot_Type" + i.ToString(), this.AllLootItems[i].Type);
-                PlayerPrefs.SetInt("Loot_Quantity" + i.ToString(), this.AllLootItems[i].Quantity);
-                PlayerPrefs.SetString("Loot_Description1_" + i.ToString(), this.AllLootItems[i].Description1);
-                PlayerPrefs.SetString("Loot_Description2_" + i.ToString(), this.AllLootItems[i].Description2);
-                PlayerPrefs.SetFloat("Loot_DurabilityCurrent" + i.ToString(), this.AllLootItems[i].DurabilityCurrent);
-                PlayerPrefs.SetFloat("Loot_DurabilityMax" + i.ToString(), this.AllLootItems[i].DurabilityMax);
+                PlayerPrefs.SetString(IslandKey + "Loot_Type" + i.ToString(), this.AllLootItems[i].Type);
+                PlayerPrefs.SetInt(IslandKey + "Loot_Quantity" + i.ToString(), this.AllLootItems[i].Quantity);
+                PlayerPrefs.SetString(IslandKey + "Loot_Description1_" + i.ToString(), this.AllLootItems[i].Description1);
+                PlayerPrefs.SetString(IslandKey + "Loot_Description2_" + i.ToString(), this.AllLootItems[i].Description2);
+                PlayerPrefs.SetFloat(IslandKey + "Loot_DurabilityCurrent" + i.ToString(), this.AllLootItems[i].DurabilityCurrent);
+                PlayerPrefs.SetFloat(IslandKey + "Loot_DurabilityMax" + i.ToString(), this.AllLootItems[i].DurabilityMax);
 
                 if (this.AllLootItems[i].Type == "Weapon") {
-                    PlayerPrefs.SetInt("Loot_SimpleMin" + i.ToString(), this.AllLootItems[i].SimpleMin);
-                    PlayerPrefs.SetInt("Loot_SimpleMax" + i.ToString(), this.AllLootItems[i].SimpleMax);
-                    PlayerPrefs.SetInt("Loot_GoodChance" + i.ToString(), this.AllLootItems[i].GoodChance);
-                    PlayerPrefs.SetInt("Loot_GoodMin" + i.ToString(), this.AllLootItems[i].GoodMin);
-                    PlayerPrefs.SetInt("Loot_GoodMax" + i.ToString(), this.AllLootItems[i].GoodMax);
-                    PlayerPrefs.SetInt("Loot_PerfectChance" + i.ToString(), this.AllLootItems[i].PerfectChance);
-                    PlayerPrefs.SetInt("Loot_PerfectMin" + i.ToString(), this.AllLootItems[i].PerfectMin);
-                    PlayerPrefs.SetInt("Loot_PerfectMax" + i.ToString(), this.AllLootItems[i].PerfectMax);
+                    PlayerPrefs.SetInt(IslandKey + "Loot_SimpleMin" + i.ToString(), this.AllLootItems[i].SimpleMin);
+                    PlayerPrefs.SetInt(IslandKey + "Loot_SimpleMax" + i.ToString(), this.AllLootItems[i].SimpleMax);
+                    PlayerPrefs.SetInt(IslandKey + "Loot_GoodChance" + i.ToString(), this.AllLootItems[i].GoodChance);
+                    PlayerPrefs.SetInt(IslandKey + "Loot_GoodMin" + i.ToString(), this.AllLootItems[i].GoodMin);
+                    PlayerPrefs.SetInt(IslandKey + "Loot_GoodMax" + i.ToString(), this.AllLootItems[i].GoodMax);
+                    PlayerPrefs.SetInt(IslandKey + "Loot_PerfectChance" + i.ToString(), this.AllLootItems[i].PerfectChance);
+                    PlayerPrefs.SetInt(IslandKey + "Loot_PerfectMin" + i.ToString(), this.AllLootItems[i].PerfectMin);
+                    PlayerPrefs.SetInt(IslandKey + "Loot_PerfectMax" + i.ToString(), this.AllLootItems[i].PerfectMax);
                 }
             }
         }

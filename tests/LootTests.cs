@@ -75,6 +75,24 @@ public class LootTests : Island
     }
 
     [Fact]
+    public void BeachAndIslandsRollTheirOwnCrates()
+    {
+        // Darkwood first: the Beach has not rolled yet.
+        Visit("Darkwood");
+        Visit("Beach");
+        Assert.Equal("Wood", Loot.AllLootItems[0].Description1);
+        Assert.Equal("Resource", Loot.AllLootItems[0].Type);
+
+        Visit("IslandA");
+        Assert.Equal("Mushroom", Loot.AllLootItems[0].Description1);
+        Visit("IslandB");
+        Assert.Equal("Stone", Loot.AllLootItems[0].Description1);
+        Visit("Beach");
+        Assert.Equal("Wood", Loot.AllLootItems[0].Description1);
+        NoErrors();
+    }
+
+    [Fact]
     public void RuinsKeepTheirOwnLootAcrossVisits()
     {
         Visit("Darkwood2");

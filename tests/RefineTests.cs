@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -132,5 +133,26 @@ public class RefineTests : Island
         Assert.Equal((1, 1), (Slots.AllSlotsItems[155].Quantity, Slots.AllSlotsItems[156].Quantity));
         Assert.True(Refine.FurnanceIsWorking && Refine.CampfireIsWorking);
         NoErrors();
+    }
+
+    [Fact]
+    public void TimeAwayIsReadAfterALocaleChange()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        try
+        {
+            // The Beach is saved under one locale and started again under another.
+            CultureInfo.CurrentCulture = new CultureInfo("ko-KR");
+            Drop("Wood", 1, 155);
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            EngineHost.Reset("Beach", keepPrefs: true);
+            Start();
+            Assert.Equal("Simple Stick", Slots.AllSlotsItems[45].Description1);
+            NoErrors();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }
