@@ -175,6 +175,7 @@ public class BossFirewall : MonoBehaviour
 	/// </summary>
 	public void HideWall()
 	{
+		StopAllCoroutines();
 		IsDamageable = false;
 		Sparks.Stop();
 		LocalFire.Stop();

@@ -25,7 +25,7 @@ public class BossPoisonCloud : MonoBehaviour
 	void Start()
 	{
 		Sparks = transform.GetChild(0).GetComponent<ParticleSystem>();
-		Fire = transform.GetChild(0).GetComponent<ParticleSystem>();
+		Fire = transform.GetChild(1).GetComponent<ParticleSystem>();
 		// Damage is armed after 1 s, at the same time as the StartDamageOriginal gate.
 		StartCoroutine(StartDamage(1f));
 		StartCoroutine(CloudHide(CloudLifeTime));

@@ -31,7 +31,7 @@ public class FaderController : MonoBehaviour
             // DOKill stops any running fade so a quick second toggle does not fight the first one.
             GetComponent<Image>().DOKill();
             GetComponent<Image>().DOFade(1, 0.3f);
-            GetComponent<Image>().raycastTarget = false;
+            GetComponent<Image>().raycastTarget = true;
 
         }
         else

@@ -16,9 +16,9 @@ public class FpsTurner : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // The panel always starts visible and IsOn starts true to match, so the first press hides
-        // it. The stored FpsIsOn is not read here.
-        TurnOn();
+        // The panel starts as the stored FpsIsOn left it, visible when nothing is stored yet.
+        IsOn = PlayerPrefs.GetInt("FpsIsOn", 1) == 1;
+        if (IsOn) TurnOn(); else TurnOff();
     }
     public void DownState()
     {

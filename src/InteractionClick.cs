@@ -83,8 +83,11 @@ public class InteractionClick : MonoBehaviour
 
     public void OnMouseUp()
     {
-        base.transform.DOKill(false);
-        base.transform.DOScale(0.35f, 0.1f);
+        if (CloseToHero)
+        {
+            base.transform.DOKill(false);
+            base.transform.DOScale(0.35f, 0.1f);
+        }
         // OkayPressed guards against a release without a matching press on this object.
         if (this.CloseToHero && Interaction.AllowInteraction)
         {

@@ -12,8 +12,8 @@ public class LoaderController : MonoBehaviour
 
     public void StartLoading()
     {
-        // Activation is held back; the scene is then loaded again in single mode once progress
-        // reaches 0.9.
+        // Activation is held back until progress reaches 0.9; then the held load is let through and
+        // the scene is loaded again in single mode, once.
         AO = SceneManager.LoadSceneAsync(1, LoadSceneMode.Additive);
         AO.allowSceneActivation = false;
         started = true;
@@ -27,6 +27,8 @@ public class LoaderController : MonoBehaviour
             GetComponent<RectTransform>().localScale = new Vector3(AO.progress * 10, 1, 1);
             if (AO.progress >= 0.9f)
             {
+                started = false;
+                AO.allowSceneActivation = true;
                 SceneManager.LoadScene(1);
             }
         }

@@ -54,6 +54,8 @@ public class Loading : MonoBehaviour
     }
     void FinishCam()
     {
+        // The preloaded scene is let through first, so the load below does not wait behind it.
+        AO.allowSceneActivation = true;
 
         if (PlayerPrefs.HasKey("LastSceneName"))
         {

@@ -52,6 +52,7 @@ public class MapPortalWrapper : MonoBehaviour
 
         // Pulls the camera rig back to its overview spot. Show kills this tween before it starts
         // its own move.
+        Camera.main.transform.parent.DOKill();
         Camera.main.transform.parent.DOLocalMove(new Vector3(0, 150, 0), 1f);
 
         BtnObject.localPosition = new Vector3(9999, 0, 0);

@@ -34,7 +34,7 @@ public class particleAttractorLinear : MonoBehaviour
 
         for (int i = 0; i < numParticlesAlive; i++)
         {
-            m_Particles[i].position = Vector3.LerpUnclamped(m_Particles[i].position, target.position, step);
+            m_Particles[i].position = Vector3.Lerp(m_Particles[i].position, target.position, step);
         }
 
         ps.SetParticles(m_Particles, numParticlesAlive);

@@ -27,9 +27,9 @@ public class particleAttractorSelf : MonoBehaviour
         numParticlesAlive = ps.GetParticles(m_Particles);
         float step = speed * Time.deltaTime;
 
-        for (int i = 0; i < numParticlesAlive; i++)
+        for (int i = 0; i < numParticlesAlive - 1; i++)
         {
-            // This reads index i+1, so the last live particle reads a slot past the live count.
+            // This reads index i+1, so the last live particle has none to follow and stays put.
             m_Particles[i].position = Vector3.SlerpUnclamped(m_Particles[i].position, m_Particles[i+1].position, step);
         }
 

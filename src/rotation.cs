@@ -13,7 +13,7 @@ public class rotation : MonoBehaviour
 
     void OnEnable()
     {
-        // A second InvokeRepeating, from clickOn while this one runs, doubles the rotation speed.
+        // clickOn cancels this one before it starts its own, so the speed never doubles.
         InvokeRepeating("rotate", 0.0f, 0.0167f);
     }
 
@@ -24,6 +24,7 @@ public class rotation : MonoBehaviour
 
     public void clickOn()
     {
+        CancelInvoke("rotate");
         InvokeRepeating("rotate", 0.0f, 0.0167f);
     }
 

@@ -335,7 +335,8 @@ namespace UnityEngine
         {
             foreach (var d in destroys.ToArray())
                 if (Now >= d.due - Eps) { destroys.Remove(d); DestroyNow(d.obj); }
-            if (pendingLoad.HasValue)
+            // As in the engine, a load waits behind an async load whose activation is held back.
+            if (pendingLoad.HasValue && !loads.Exists(op => !op.allowSceneActivation))
             {
                 var load = pendingLoad.Value;
                 pendingLoad = null;

@@ -208,14 +208,16 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public struct Particle { public Vector3 position { get; set; } }
-        public struct MainModule { public int maxParticles { get { return 0; } } }
-        public MainModule main { get { return new MainModule(); } }
+        public struct MainModule { internal ParticleSystem ps; public int maxParticles { get { return ps.max; } set { ps.max = value; } } }
+        public MainModule main { get { return new MainModule { ps = this }; } }
+        int max;
+        Particle[] live = new Particle[0];
         public bool isPlaying { get; private set; }
         public float startDelay { get; set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public int GetParticles(Particle[] particles) { return 0; }
-        public void SetParticles(Particle[] particles, int size) { }
+        public int GetParticles(Particle[] particles) { int n = Math.Min(live.Length, particles.Length); Array.Copy(live, particles, n); return n; }
+        public void SetParticles(Particle[] particles, int size) { live = new Particle[size]; Array.Copy(particles, live, size); }
     }
 
     public class AudioClip : Object { }

@@ -54,6 +54,7 @@ public class BossTests : HostTest
         }
         gen.PoisonCloudPrefab = Spell<BossPoisonCloud>("Cloud", prefabs);
         Add<ParticleSystem>(Make<Transform>("Sparks", gen.PoisonCloudPrefab.transform));
+        Add<ParticleSystem>(Make<Transform>("Fire", gen.PoisonCloudPrefab.transform));
         gen.RayCastPrefab = Spell<BossRayAttack>("Ray", prefabs);
         gen.DangerHeadPrefab = Spell<BossDangerHead>("DangerHead", prefabs);
         gen.HealTotemPrefab = Spell<BossHealTotem>("Totem", prefabs);

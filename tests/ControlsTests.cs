@@ -26,6 +26,30 @@ public class ControlsTests : HostTest
         Assert.Equal(-20f, fps.FpsContainer.localPosition.y);
         Assert.Same(fps.SprOn, fps.GetComponent<Image>().sprite);
         Assert.Equal(1, PlayerPrefs.GetInt("FpsIsOn"));
+
+        fps.DownState(); // a hidden panel stays hidden at the next start, and a press shows it
+        var next = Fill(Add<FpsTurner>(Ui<Image>("FpsBtn")), 1, Make<AudioUiController>());
+        Frames(0.5f);
+        Assert.Equal(100f, next.FpsContainer.localPosition.y);
+        next.DownState();
+        Frames(0.5f);
+        Assert.Equal(-20f, next.FpsContainer.localPosition.y);
+        NoErrors();
+    }
+
+    [Fact]
+    public void SelfAttractorPullsEachParticleTowardTheNextAndLeavesTheLast()
+    {
+        var ps = Make<ParticleSystem>("Sparks");
+        var main = ps.main;
+        main.maxParticles = 2;
+        ps.SetParticles(new[] { new ParticleSystem.Particle { position = new Vector3(0, 0, 2) }, new ParticleSystem.Particle { position = new Vector3(0, 0, 4) } }, 2);
+        Add<particleAttractorSelf>(ps).speed = 50f;
+        Frames(0.02f);
+        var now = new ParticleSystem.Particle[2];
+        ps.GetParticles(now);
+        Assert.Equal(4f, now[0].position.z, 3);
+        Assert.Equal(4f, now[1].position.z, 3);
         NoErrors();
     }
 
