@@ -359,9 +359,9 @@ public class BonusesController : MonoBehaviour
                         if (Human.x >= 6)
                             Field.Chess[i, j].GetComponent<ChessLogic>().HumanBonus2 = true;
 
-                        if (Naga.x >= 3)
+                        if (Naga.x >= 2)
                             Field.Chess[i, j].GetComponent<ChessLogic>().NagaBonus1 = true;
-                        if (Naga.x >= 6)
+                        if (Naga.x >= 4)
                             Field.Chess[i, j].GetComponent<ChessLogic>().NagaBonus2 = true;
 
                         if (Ogre.x >= 1)
@@ -517,8 +517,6 @@ public class BonusesController : MonoBehaviour
                         if (Human.y >= 6)
                             Field.Chess[i, j].GetComponent<ChessLogic>().HumanBonus2 = true;
 
-                        // The enemy Naga thresholds are two and four, while the friendly side uses
-                        // three and six.
                         if (Naga.y >= 2)
                             Field.Chess[i, j].GetComponent<ChessLogic>().NagaBonus1 = true;
                         if (Naga.y >= 4)

@@ -30,7 +30,7 @@ public class ChessEnemyAI : MonoBehaviour
     public int[] FieldChessTiers = new int[10];
     public int[] ExtraChessTiers = new int[30];
     public int[] TempChessTiers = new int[40];
-    public int[] TempRating = new int[30];
+    public int[] TempRating = new int[40];
     public string FavoriteRace;
     public string SecondaryRace;
     public string FavoriteClass;
@@ -667,7 +667,7 @@ public class ChessEnemyAI : MonoBehaviour
         Exp += _exp;
 
         // Level becomes the index i where Exp lies between ExpLevels[i] and ExpLevels[i + 1].
-        for (int i = 0; i < ExpLevels.Length; i++)
+        for (int i = 0; i < ExpLevels.Length - 1; i++)
         {
             if (Exp >= ExpLevels[i] && Exp < ExpLevels[i + 1])
             {
@@ -683,32 +683,34 @@ public class ChessEnemyAI : MonoBehaviour
 
     public int ChessIndexPlease()
     {
-        // Roll 0 to 99 against the running thresholds. Units are laid out in blocks of 20 per
+        // Roll 1 to 100 against the running thresholds. Units are laid out in blocks of 20 per
         // tier, so tier 3 units use indices 40 and up.
-        int Chance = Random.Range(0, 100);
+        int Chance = Random.Range(1, 101);
         int Tier = 1;
         int Task = 0;
-        if (Chance > 0 && Chance <= Tier1Chance[Level - 1])
+        // Level 0 has no row in the chance tables and takes level 1's odds.
+        int Row = Mathf.Max(Level, 1) - 1;
+        if (Chance > 0 && Chance <= Tier1Chance[Row])
         {
             Tier = 1;
             Task = Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
-        if (Chance > Tier1Chance[Level - 1] && Chance <= Tier2Chance[Level - 1])
+        if (Chance > Tier1Chance[Row] && Chance <= Tier2Chance[Row])
         {
             Tier = 2;
             Task = 20 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
-        if (Chance > Tier2Chance[Level - 1] && Chance <= Tier3Chance[Level - 1])
+        if (Chance > Tier2Chance[Row] && Chance <= Tier3Chance[Row])
         {
             Tier = 3;
             Task = 40 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
-        if (Chance > Tier3Chance[Level - 1] && Chance <= Tier4Chance[Level - 1])
+        if (Chance > Tier3Chance[Row] && Chance <= Tier4Chance[Row])
         {
             Tier = 4;
             Task = 60 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
-        if (Chance > Tier4Chance[Level - 1] && Chance <= 100)
+        if (Chance > Tier4Chance[Row] && Chance <= 100)
         {
             Tier = 5;
             Task = 80 + Random.Range(0, ChessOfTiersNums[Tier - 1]);

@@ -98,7 +98,7 @@ public class ChessGameplay : MonoBehaviour
     {
         Exp += _Exp;
 
-        for (int i = 0; i < ExpLevels.Length; i++)
+        for (int i = 0; i < ExpLevels.Length - 1; i++)
         {
             if (Exp >= ExpLevels[i] && Exp < ExpLevels[i + 1])
             {
@@ -180,31 +180,33 @@ public class ChessGameplay : MonoBehaviour
 
     public int ChessIndexPlease()
     {
-        int Chance = Random.Range(0, 100);
+        int Chance = Random.Range(1, 101);
         int Tier = 1;
         int Task = 0;
+        // Level 0 has no row in the chance tables and takes level 1's odds.
+        int Row = Mathf.Max(Level, 1) - 1;
 
-        if (Chance > 0 && Chance <= Tier1Chance[Level - 1])
+        if (Chance > 0 && Chance <= Tier1Chance[Row])
         {
             Tier = 1;
             Task = Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
-        if (Chance > Tier1Chance[Level - 1] && Chance <= Tier2Chance[Level - 1])
+        if (Chance > Tier1Chance[Row] && Chance <= Tier2Chance[Row])
         {
             Tier = 2;
             Task = 20 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
-        if (Chance > Tier2Chance[Level - 1] && Chance <= Tier3Chance[Level - 1])
+        if (Chance > Tier2Chance[Row] && Chance <= Tier3Chance[Row])
         {
             Tier = 3;
             Task = 40 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
-        if (Chance > Tier3Chance[Level - 1] && Chance <= Tier4Chance[Level - 1])
+        if (Chance > Tier3Chance[Row] && Chance <= Tier4Chance[Row])
         {
             Tier = 4;
             Task = 60 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
-        if (Chance > Tier4Chance[Level - 1] && Chance <= 100)
+        if (Chance > Tier4Chance[Row] && Chance <= 100)
         {
             Tier = 5;
             Task = 80 + Random.Range(0, ChessOfTiersNums[Tier - 1]);

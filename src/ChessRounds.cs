@@ -120,6 +120,8 @@ public class ChessRounds : MonoBehaviour
         if(ReadyForNext)
         {
             ReadyForNext = false;
+            // A forced round also ends the fight's timer, so it cannot start another round later.
+            FightProcessing = false;
             // The X move to the current position is a 2 second delay before FinallyNewRound.
             transform.DOLocalMoveX(transform.localPosition.x, 2).OnComplete(FinallyNewRound);
         }

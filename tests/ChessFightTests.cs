@@ -31,6 +31,22 @@ public class ChessFightTests : ChessScene
     }
 
     [Fact]
+    public void SpaceDuringAFightEndsItsTimerAndTheNextRoundIsPlanned()
+    {
+        Ready();
+        Place(0, 1, 2);
+        Foe(0, 4, 2);
+        Rounds.FightPhazeStart();
+        Frames(0.5f);
+        Input.SetKey(KeyCode.Space, true);
+        Frames(0.02f);
+        Input.SetKey(KeyCode.Space, false);
+        Frames(62f);
+        Assert.Equal(2, Rounds.CurrentRound);
+        NoErrors();
+    }
+
+    [Fact]
     public void RangedPieceHurtsThroughItsProjectileLessTheArmour()
     {
         Ready();
@@ -56,6 +72,23 @@ public class ChessFightTests : ChessScene
         Assert.Equal((false, 0), (footman.KnightBonus1, footman.Armor));
         Place(7, 0, 1);
         Assert.Equal((true, 2), (footman.KnightBonus1, footman.Armor));
+        NoErrors();
+    }
+
+    [Fact]
+    public void NagaBonusComesAtTheSameCountOnBothSides()
+    {
+        Build();
+        Frames(0.1f);
+        Data.Race1 = (string[])Data.Race1.Clone();
+        Data.Race1[0] = Data.Race1[9] = "Naga";
+        ChessLogic friend = Place(0, 0, 0);
+        Place(9, 0, 1);
+        ChessLogic foe = Foe(0, 5, 0);
+        Foe(9, 5, 1);
+        Field.CheckSlots();
+        Assert.Equal((true, 10), (friend.NagaBonus1, friend.PhysResist));
+        Assert.Equal((true, 10), (foe.NagaBonus1, foe.PhysResist));
         NoErrors();
     }
 }

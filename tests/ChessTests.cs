@@ -257,6 +257,26 @@ public class ChessTests : ChessScene
     }
 
     [Fact]
+    public void PackFormsAtLevelZeroAndExperiencePassesTheTopThreshold()
+    {
+        Build();
+        Frames(0.1f);
+        Gameplay.Gold = 2;
+        Refresh.UpState();
+        Assert.All(Gameplay.ChessPack, id => Assert.InRange(id, 0, 2));
+        (Gameplay.Gold, AI.Gold) = (100, 100);
+        for (int i = 0; i < 13; i++)
+        {
+            BuyExp.UpState();
+            AI.TimeToLevelUp();
+        }
+        Frames(0.1f);
+        Assert.Equal((52, 10, "Level 10"), (Gameplay.Exp, Gameplay.Level, Gameplay.T_Level.text));
+        Assert.Equal((52, 10), (AI.Exp, AI.Level));
+        NoErrors();
+    }
+
+    [Fact]
     public void ArrowMergesThreeOpensTheCardMovesAndSells()
     {
         Build();
