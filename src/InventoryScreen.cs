@@ -140,9 +140,10 @@ public class InventoryScreen : MonoBehaviour
             {
                 // Otherwise the first slot that holds the same id, or else the first empty one, takes
                 // the loot; with none the loot stays in place.
+                bool HasSameItem = System.Array.IndexOf(InvData.ArrayOfInventory, InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601]) >= 0;
                 for (int i = 0; i < InvData.ArrayOfInventory.Length; i++)
                 {
-                    if ((InvData.ArrayOfInventory[i] == 0 && System.Array.IndexOf(InvData.ArrayOfInventory, InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601]) < 0) || InvData.ArrayOfInventory[i] == InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601])
+                    if ((InvData.ArrayOfInventory[i] == 0 && !HasSameItem) || InvData.ArrayOfInventory[i] == InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601])
                     {
                         InvData.ArrayOfInventory[i] = InvData.ResourcePlaces[ResControl.PlaceIndex, b - 601];
                         InvData.ArrayOfInventoryNums[i] = InvData.ArrayOfInventoryNums[i] + InvData.ResourcePlacesNums[ResControl.PlaceIndex, b - 601];

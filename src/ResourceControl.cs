@@ -207,9 +207,10 @@ public class ResourceControl : MonoBehaviour
         {
             if (k == 0)
             {
+                bool HasSameItem = Array.IndexOf(InvData.ArrayOfInventory, PlaceIndex + 1) >= 0;
                 for (int i = 0; i < InvData.ArrayOfInventory.Length; i++)
                 {
-                    if ((InvData.ArrayOfInventory[i] == 0 && Array.IndexOf(InvData.ArrayOfInventory, PlaceIndex + 1) < 0) || InvData.ArrayOfInventory[i] == PlaceIndex+1)
+                    if ((InvData.ArrayOfInventory[i] == 0 && !HasSameItem) || InvData.ArrayOfInventory[i] == PlaceIndex+1)
                     {
                         InvData.ArrayOfInventory[i] = PlaceIndex + 1;
                         InvData.ArrayOfInventoryNums[i]++;
@@ -220,11 +221,12 @@ public class ResourceControl : MonoBehaviour
                 
         } else
         {
+            bool HasSameItem = Array.IndexOf(InvData.ArrayOfInventory, ArrayOfProduction[ToolIndex, k, 0]) >= 0;
             for (int i = 0; i < InvData.ArrayOfInventory.Length; i++)
             {
                 // An unset drop slot has id 0, which would match an empty cell. That writes id 0
                 // with a count of 0 into it.
-                if ((InvData.ArrayOfInventory[i] == 0 && Array.IndexOf(InvData.ArrayOfInventory, ArrayOfProduction[ToolIndex, k, 0]) < 0) || InvData.ArrayOfInventory[i] == ArrayOfProduction[ToolIndex, k, 0])
+                if ((InvData.ArrayOfInventory[i] == 0 && !HasSameItem) || InvData.ArrayOfInventory[i] == ArrayOfProduction[ToolIndex, k, 0])
                 {
                     InvData.ArrayOfInventory[i] = ArrayOfProduction[ToolIndex, k, 0];
                     InvData.ArrayOfInventoryNums[i] += ArrayOfProduction[ToolIndex, k, 1];
