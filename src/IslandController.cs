@@ -132,9 +132,9 @@ public class IslandController : MonoBehaviour
         {
             if (LootChestStartPointsList.Count > 0)
             {
-                // The names are crossed: SetupLootBox reads the chest points and SetupLootChest
-                // the box points, so each wrapper does get its own list.
-                SetupLootBox(LootChestsWrapper.GetChild(i).gameObject);
+                // SetupLootChest reads the chest points and SetupLootBox the box points, so each
+                // wrapper gets its own list.
+                SetupLootChest(LootChestsWrapper.GetChild(i).gameObject);
             }
         }
 
@@ -146,7 +146,7 @@ public class IslandController : MonoBehaviour
         {
             if (LootBoxStartPointsList.Count > 0)
             {
-                SetupLootChest(LootBoxesWrapper.GetChild(i).gameObject);
+                SetupLootBox(LootBoxesWrapper.GetChild(i).gameObject);
             }
         }
 
@@ -187,13 +187,13 @@ public class IslandController : MonoBehaviour
         }
 
     }
-    void SetupLootChest(GameObject lootbox)
+    void SetupLootBox(GameObject lootbox)
     {
         int r = Random.Range(0, LootBoxStartPointsList.Count);
         lootbox.transform.position = LootBoxStartPointsList[r];
         LootBoxStartPointsList.RemoveAt(r);
     }
-    void SetupLootBox(GameObject lootbox)
+    void SetupLootChest(GameObject lootbox)
     {
         int r = Random.Range(0, LootChestStartPointsList.Count);
         lootbox.transform.position = LootChestStartPointsList[r];
