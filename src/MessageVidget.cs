@@ -91,16 +91,16 @@ public class MessageVidget : MonoBehaviour
     public bool CheckCoins()
     {
         bool Flag = false;
-        int Abc = 0;
+        int CoinCount = 0;
         for (int i = 0; i < 12; i++)
         {
             if (AllData.AllSlotsItems[i].Description1 == "Coins")
             {
-                Abc += AllData.AllSlotsItems[i].Quantity;
+                CoinCount += AllData.AllSlotsItems[i].Quantity;
             }
         }
 
-        if (Abc >= 1)
+        if (CoinCount >= 1)
         {
             Flag = true;
         }
@@ -112,27 +112,27 @@ public class MessageVidget : MonoBehaviour
     /// </summary>
     public void RemoveCoin()
     {
-        int Abc = 0;
+        int CoinCount = 0;
         for (int i = 0; i < 12; i++)
         {
             if (AllData.AllSlotsItems[i].Description1 == "Coins")
             {
-                Abc += AllData.AllSlotsItems[i].Quantity;
+                CoinCount += AllData.AllSlotsItems[i].Quantity;
                 AllData.AllSlotsItems[i].Type = "Empty";
                 AllData.AllSlotsItems[i].Quantity = 0;
             }
         }
 
-        Abc--;
+        CoinCount--;
         // Cleanup runs before the search so that the rebuilt coin stack takes the first free slot.
         AllData.CleanupEmptySlots();
         for (int i = 0; i < 12; i++)
         {
-            if (Abc > 0 && AllData.AllSlotsItems[i].Type == "Empty")
+            if (CoinCount > 0 && AllData.AllSlotsItems[i].Type == "Empty")
             {
                 AllData.AllSlotsItems[i].Type = "Resource";
                 AllData.AllSlotsItems[i].Description1 = "Coins";
-                AllData.AllSlotsItems[i].Quantity = Abc;
+                AllData.AllSlotsItems[i].Quantity = CoinCount;
                 break;
             }
         }
