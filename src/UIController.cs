@@ -168,9 +168,8 @@ public class UIController : MonoBehaviour
 
     void FinishCam()
     {
-        Scene TargetScene = SceneManager.GetActiveScene();
         // Any scene not listed here leaves the fader alone.
-        switch (TargetScene.name)
+        switch (SceneManager.GetActiveScene().name)
         {
             case "Beach":
                 Fader.GoToIsland(1); 
