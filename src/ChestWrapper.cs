@@ -47,12 +47,12 @@ public class ChestWrapper : MonoBehaviour
                     // paired.
                     if (InvData.ChestsItems[ChestIndex, To] != InvData.ChestsItems[ChestIndex, From])
                     {                                          
-                        int ReverseWoodEx = InvData.ChestsItems[ChestIndex, From];
+                        int SwapItem = InvData.ChestsItems[ChestIndex, From];
                         InvData.ChestsItems[ChestIndex, From] = InvData.ChestsItems[ChestIndex, To];
-                        InvData.ChestsItems[ChestIndex, To] = ReverseWoodEx;
-                        int ReverseNumsOfWoodEx = InvData.ChestsItemsNums[ChestIndex, From];
+                        InvData.ChestsItems[ChestIndex, To] = SwapItem;
+                        int SwapNums = InvData.ChestsItemsNums[ChestIndex, From];
                         InvData.ChestsItemsNums[ChestIndex, From] = InvData.ChestsItemsNums[ChestIndex, To];
-                        InvData.ChestsItemsNums[ChestIndex, To] = ReverseNumsOfWoodEx;
+                        InvData.ChestsItemsNums[ChestIndex, To] = SwapNums;
                     }
                     else
                     {
@@ -68,12 +68,12 @@ public class ChestWrapper : MonoBehaviour
                         }
                         else
                         {
-                            int ReverseWoodEx = InvData.ChestsItems[ChestIndex, From];
+                            int SwapItem = InvData.ChestsItems[ChestIndex, From];
                             InvData.ChestsItems[ChestIndex, From] = InvData.ChestsItems[ChestIndex, To];
-                            InvData.ChestsItems[ChestIndex, To] = ReverseWoodEx;
-                            int ReverseNumsOfWoodEx = InvData.ChestsItemsNums[ChestIndex, From];
+                            InvData.ChestsItems[ChestIndex, To] = SwapItem;
+                            int SwapNums = InvData.ChestsItemsNums[ChestIndex, From];
                             InvData.ChestsItemsNums[ChestIndex, From] = InvData.ChestsItemsNums[ChestIndex, To];
-                            InvData.ChestsItemsNums[ChestIndex, To] = ReverseNumsOfWoodEx;
+                            InvData.ChestsItemsNums[ChestIndex, To] = SwapNums;
                         }
                        
                     }
@@ -85,12 +85,12 @@ public class ChestWrapper : MonoBehaviour
                     From -= 700;
                     if (InvData.ArrayOfInventory[To] != InvData.ChestsItems[ChestIndex, From])
                     {
-                        int ReverseWoodEx = InvData.ChestsItems[ChestIndex, From];
+                        int SwapItem = InvData.ChestsItems[ChestIndex, From];
                         InvData.ChestsItems[ChestIndex, From] = InvData.ArrayOfInventory[To];
-                        InvData.ArrayOfInventory[To] = ReverseWoodEx;
-                        int ReverseNumsOfWoodEx = InvData.ChestsItemsNums[ChestIndex, From];
+                        InvData.ArrayOfInventory[To] = SwapItem;
+                        int SwapNums = InvData.ChestsItemsNums[ChestIndex, From];
                         InvData.ChestsItemsNums[ChestIndex, From] = InvData.ArrayOfInventoryNums[To];
-                        InvData.ArrayOfInventoryNums[To] = ReverseNumsOfWoodEx;
+                        InvData.ArrayOfInventoryNums[To] = SwapNums;
                     }
                     else
                     {
@@ -102,12 +102,12 @@ public class ChestWrapper : MonoBehaviour
                         }
                         else
                         {
-                            int ReverseWoodEx = InvData.ChestsItems[ChestIndex, From];
+                            int SwapItem = InvData.ChestsItems[ChestIndex, From];
                             InvData.ChestsItems[ChestIndex, From] = InvData.ArrayOfInventory[To];
-                            InvData.ArrayOfInventory[To] = ReverseWoodEx;
-                            int ReverseNumsOfWoodEx = InvData.ChestsItemsNums[ChestIndex, From];
+                            InvData.ArrayOfInventory[To] = SwapItem;
+                            int SwapNums = InvData.ChestsItemsNums[ChestIndex, From];
                             InvData.ChestsItemsNums[ChestIndex, From] = InvData.ArrayOfInventoryNums[To];
-                            InvData.ArrayOfInventoryNums[To] = ReverseNumsOfWoodEx;
+                            InvData.ArrayOfInventoryNums[To] = SwapNums;
                         }
 
                        
@@ -124,12 +124,12 @@ public class ChestWrapper : MonoBehaviour
                     To -= 700;
                     if (InvData.ArrayOfInventory[From] != InvData.ChestsItems[ChestIndex, To])
                     {
-                        int ReverseWoodEx = InvData.ArrayOfInventory[From];
+                        int SwapItem = InvData.ArrayOfInventory[From];
                         InvData.ArrayOfInventory[From] = InvData.ChestsItems[ChestIndex, To];
-                        InvData.ChestsItems[ChestIndex, To] = ReverseWoodEx;
-                        int ReverseNumsOfWoodEx = InvData.ArrayOfInventoryNums[From];
+                        InvData.ChestsItems[ChestIndex, To] = SwapItem;
+                        int SwapNums = InvData.ArrayOfInventoryNums[From];
                         InvData.ArrayOfInventoryNums[From] = InvData.ChestsItemsNums[ChestIndex, To];
-                        InvData.ChestsItemsNums[ChestIndex, To] = ReverseNumsOfWoodEx;
+                        InvData.ChestsItemsNums[ChestIndex, To] = SwapNums;
                     }
                     else
                     {
@@ -143,12 +143,12 @@ public class ChestWrapper : MonoBehaviour
                         }
                         else
                         {
-                            int ReverseWoodEx = InvData.ArrayOfInventory[From];
+                            int SwapItem = InvData.ArrayOfInventory[From];
                             InvData.ArrayOfInventory[From] = InvData.ChestsItems[ChestIndex, To];
-                            InvData.ChestsItems[ChestIndex, To] = ReverseWoodEx;
-                            int ReverseNumsOfWoodEx = InvData.ArrayOfInventoryNums[From];
+                            InvData.ChestsItems[ChestIndex, To] = SwapItem;
+                            int SwapNums = InvData.ArrayOfInventoryNums[From];
                             InvData.ArrayOfInventoryNums[From] = InvData.ChestsItemsNums[ChestIndex, To];
-                            InvData.ChestsItemsNums[ChestIndex, To] = ReverseNumsOfWoodEx;
+                            InvData.ChestsItemsNums[ChestIndex, To] = SwapNums;
                         }                                             
                     }
                 }                
