@@ -166,9 +166,7 @@ public class InventoryScreen : MonoBehaviour
     {
         for (int i = 0; i < Items.Length; i++)
         {
-            int a = InvData.ArrayOfInventory[i];
-            int b = InvData.ArrayOfInventoryNums[i];
-            Items[i].FormItem(a, b);
+            Items[i].FormItem(InvData.ArrayOfInventory[i], InvData.ArrayOfInventoryNums[i]);
         }
         InvData.Save();
     }
