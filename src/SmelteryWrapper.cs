@@ -159,14 +159,14 @@ public class SmelteryWrapper : MonoBehaviour
 	/// </summary>
 	private void TryToFindEmptySlot(int i)
 	{
-		int OutZero = 0;
-		bool WeHaveZero = false;
+		int Index = 0;
+		bool HasFoundSameItem = false;
 		//let's find Out what array we have
 		for (int j = 0; j < SmeltingArray.Length; j++) 
 		{
 			if (InvData.SmelteryItems[SmelteryIndex,i] == SmeltingArray[j])
 			{
-				OutZero = j;
+				Index = j;
 				break;
 			}
 		}
@@ -176,28 +176,28 @@ public class SmelteryWrapper : MonoBehaviour
 		
 		for (int k = 1; k < 4; k++) 
 		{
-			if (InvData.SmelteryItems[SmelteryIndex,k] == ResultArray[OutZero])
+			if (InvData.SmelteryItems[SmelteryIndex,k] == ResultArray[Index])
 			{
-				WeHaveZero = true;
+				HasFoundSameItem = true;
 				InvData.SmelteryItemsNums[SmelteryIndex,k] = InvData.SmelteryItemsNums[SmelteryIndex,k] + 1;
 				break;
 			}
 		}
 
-		if (!WeHaveZero)
+		if (!HasFoundSameItem)
 		{
 			for (int p = 1; p < 4; p++) 
 			{
 				if (InvData.SmelteryItems[SmelteryIndex,p] == 0)
 				{
-					InvData.SmelteryItems[SmelteryIndex,p] = ResultArray[OutZero];
+					InvData.SmelteryItems[SmelteryIndex,p] = ResultArray[Index];
 					InvData.SmelteryItemsNums[SmelteryIndex,p] = InvData.SmelteryItemsNums[SmelteryIndex,p] + 1;
 					break;
 				}
 				// With no empty slot, the slot whose last ore is smelting takes the result.
 				if (p == 3 && InvData.SmelteryItemsNums[SmelteryIndex,i] == 1)
 				{
-					InvData.SmelteryItems[SmelteryIndex,i] = ResultArray[OutZero];
+					InvData.SmelteryItems[SmelteryIndex,i] = ResultArray[Index];
 					InvData.SmelteryItemsNums[SmelteryIndex,i] = InvData.SmelteryItemsNums[SmelteryIndex,i] + 1;
 				}
 			}
