@@ -512,34 +512,34 @@ public class LootController : MonoBehaviour {
 
     /// <summary>
     /// Picks one of three relics and one of crates 0 to 4 independently. The relic goes to index
-    /// postValue*5+3; for example, postValue 2 gives index 13, the fourth slot of crate 2. Quantity
+    /// crate*5+3; for example, crate 2 gives index 13, the fourth slot of crate 2. Quantity
     /// is not set here.
     /// </summary>
     public void AddRandomRelic() {
 
         var value = UnityEngine.Random.Range(0, 3);
 
-        var postValue = UnityEngine.Random.Range(0, 5);
+        var crate = UnityEngine.Random.Range(0, 5);
 
         if (value >= 0 && value < 1) {
-            this.AllLootItems[(postValue * 5) + 3].Type = "Relic";
-            this.AllLootItems[(postValue * 5) + 3].Description1 = "Tambourine";
-            this.AllLootItems[(postValue * 5) + 3].Description2 = "1";
-            this.AllLootItems[(postValue * 5) + 3].ItemSprite = GetComponent<SpritesAndTitles>().ItemSprites[91];
+            this.AllLootItems[(crate * 5) + 3].Type = "Relic";
+            this.AllLootItems[(crate * 5) + 3].Description1 = "Tambourine";
+            this.AllLootItems[(crate * 5) + 3].Description2 = "1";
+            this.AllLootItems[(crate * 5) + 3].ItemSprite = GetComponent<SpritesAndTitles>().ItemSprites[91];
         }
 
         if (value >= 1 && value < 2) {
-            this.AllLootItems[(postValue * 5) + 3].Type = "Relic";
-            this.AllLootItems[(postValue * 5) + 3].Description1 = "Horseshoe";
-            this.AllLootItems[(postValue * 5) + 3].Description2 = "1";
-            this.AllLootItems[(postValue * 5) + 3].ItemSprite = GetComponent<SpritesAndTitles>().ItemSprites[90];
+            this.AllLootItems[(crate * 5) + 3].Type = "Relic";
+            this.AllLootItems[(crate * 5) + 3].Description1 = "Horseshoe";
+            this.AllLootItems[(crate * 5) + 3].Description2 = "1";
+            this.AllLootItems[(crate * 5) + 3].ItemSprite = GetComponent<SpritesAndTitles>().ItemSprites[90];
         }
 
         if (value >= 2 && value < 3) {
-            this.AllLootItems[(postValue * 5) + 3].Type = "Relic";
-            this.AllLootItems[(postValue * 5) + 3].Description1 = "Collar";
-            this.AllLootItems[(postValue * 5) + 3].Description2 = "1";
-            this.AllLootItems[(postValue * 5) + 3].ItemSprite = GetComponent<SpritesAndTitles>().ItemSprites[92];
+            this.AllLootItems[(crate * 5) + 3].Type = "Relic";
+            this.AllLootItems[(crate * 5) + 3].Description1 = "Collar";
+            this.AllLootItems[(crate * 5) + 3].Description2 = "1";
+            this.AllLootItems[(crate * 5) + 3].ItemSprite = GetComponent<SpritesAndTitles>().ItemSprites[92];
         }
     }
 
