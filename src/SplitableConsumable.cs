@@ -54,13 +54,13 @@ public class SplitableConsumable : MonoBehaviour
 	/// <summary>
 	/// Takes an item id directly, for furnace slots that live outside the inventory array.
 	/// </summary>
-	public bool CheckSplitableFurnance(int Index)
+	public bool CheckSplitableFurnance(int Item)
 	{
 		bool WeGotIt = true;
 		
 		for (int i = 0; i < NonSplitable.Length; i++) 
 		{
-			if (Index == NonSplitable[i])
+			if (Item == NonSplitable[i])
 			{
 				WeGotIt = false;
 				break;
