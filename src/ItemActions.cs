@@ -17,7 +17,7 @@ public class ItemActions : MonoBehaviour
     public HealHelper Hp;
     Image Pic;
 
-    bool Slot;
+    bool FoundEmptySlot;
 
     void Start()
     {
@@ -78,7 +78,7 @@ public class ItemActions : MonoBehaviour
     /// </summary>
     public void SplitItem(int Index)
     {
-        Slot = false;
+        FoundEmptySlot = false;
         int SlotIndex = 0;
         if (InvData.ArrayOfInventoryNums[Index] > 1)
         {
@@ -86,12 +86,12 @@ public class ItemActions : MonoBehaviour
             {
                 if (InvData.ArrayOfInventory[i] == 0)
                 {
-                    Slot = true;
+                    FoundEmptySlot = true;
                     SlotIndex = i;
                     break;
                 }
             }
-            if (Slot)
+            if (FoundEmptySlot)
             {
                 int N1 = InvData.ArrayOfInventoryNums[Index];
                 // Integer division rounds down; the check below gives the lost unit back to the
