@@ -157,7 +157,7 @@ public class EnemyBossAbilities : MonoBehaviour
     }
     public void CreateFireball()
     {
-        GameObject __Fireball = Instantiate(FireballPrefab, Hero.transform.position, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+        GameObject __Fireball = Instantiate(FireballPrefab, Hero.transform.position, Quaternion.Euler(0f, 0f, 0f));
         __Fireball.GetComponent<BossFireball>().Hero = Hero;
         __Fireball.GetComponent<BossFireball>().Damage = FireballDamage;
         // Only the first 20 fireballs are tracked. Beyond that they still spawn but are not
@@ -185,7 +185,7 @@ public class EnemyBossAbilities : MonoBehaviour
     IEnumerator CreateRay(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
-        GameObject __ConeAttack = Instantiate(RayCastPrefab, transform.localPosition, transform.localRotation, transform) as GameObject;
+        GameObject __ConeAttack = Instantiate(RayCastPrefab, transform.localPosition, transform.localRotation, transform);
         __ConeAttack.GetComponent<BossRayAttack>().Hero = Hero.GetComponent<ThirdPersonCharacter>();
         __ConeAttack.GetComponent<BossRayAttack>().Enemy = GetComponent<StatController>();
         __ConeAttack.GetComponent<BossRayAttack>().Damage = RayCastDamage;
@@ -250,7 +250,7 @@ public class EnemyBossAbilities : MonoBehaviour
             _position = _position + new Vector3(1.37f, 0f, 0.47f);
             _position.y = 0.25f;
             float _angle = UnityEngine.Random.Range(-180f, 180f);
-            GameObject __TotemHeal = Instantiate(HealTotemPrefab, _position, Quaternion.Euler(0f, _angle, 0f)) as GameObject;
+            GameObject __TotemHeal = Instantiate(HealTotemPrefab, _position, Quaternion.Euler(0f, _angle, 0f));
             __TotemHeal.GetComponent<BossHealTotem>().Enemy = GetComponent<StatController>();
             __TotemHeal.GetComponent<BossHealTotem>().HealthValue = HealTotemHealth;
             for (int j = 0; j < HealTotems.Length; j++)
@@ -270,7 +270,7 @@ public class EnemyBossAbilities : MonoBehaviour
     {
         
         // The cloud is placed under the hero at ground height 0.03, and the ability ends at once.
-        GameObject __Spores = Instantiate(PoisonCloudPrefab, new Vector3(Hero.transform.position.x, 0.03f, Hero.transform.position.z), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+        GameObject __Spores = Instantiate(PoisonCloudPrefab, new Vector3(Hero.transform.position.x, 0.03f, Hero.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
         __Spores.GetComponent<BossPoisonCloud>().Hero = Hero.GetComponent<ThirdPersonCharacter>();
         __Spores.GetComponent<BossPoisonCloud>().Enemy = GetComponent<StatController>();
         __Spores.GetComponent<BossPoisonCloud>().Damage = PoisonCloudDamage;
@@ -282,7 +282,7 @@ public class EnemyBossAbilities : MonoBehaviour
     {
         // localPosition is used as a world position here, which matches only when the boss has no
         // parent.
-        GameObject __DangerHead = Instantiate(DangerHeadPrefab, transform.localPosition, transform.localRotation) as GameObject;
+        GameObject __DangerHead = Instantiate(DangerHeadPrefab, transform.localPosition, transform.localRotation);
         __DangerHead.GetComponent<BossDangerHead>().Hero = Hero.GetComponent<ThirdPersonCharacter>();
         __DangerHead.GetComponent<BossDangerHead>().Enemy = GetComponent<StatController>();
         __DangerHead.GetComponent<BossDangerHead>().Damage = DangerHeadDamage;
