@@ -27,7 +27,7 @@ public class BossPoisonCloud : MonoBehaviour
 		Sparks = transform.GetChild(0).GetComponent<ParticleSystem>();
 		Fire = transform.GetChild(1).GetComponent<ParticleSystem>();
 		// Damage is armed after 1 s, at the same time as the StartDamageOriginal gate.
-		StartCoroutine(StartDamage(1f));
+		StartCoroutine(StartDamage(StartDamageOriginal));
 		StartCoroutine(CloudHide(CloudLifeTime));
 	}
 	
