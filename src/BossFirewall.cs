@@ -27,7 +27,7 @@ public class BossFirewall : MonoBehaviour
 	private ParticleSystem LocalFire;
 
 	private float DamageTimerCurrent;
-	private bool HeroInRay;
+	private bool HeroInWall;
 	public int Damage;
 	
 	bool IsDamageable;
@@ -41,7 +41,7 @@ public class BossFirewall : MonoBehaviour
 		Sparks = transform.GetChild(3).GetComponent<ParticleSystem>();
 		LocalFire = transform.GetChild(4).GetComponent<ParticleSystem>();
 		// The wall fades in at once, but deals damage only after DamageStartTime, 1 s.
-		StartCoroutine(CreateRay(DamageStartTime));
+		StartCoroutine(StartDamage(DamageStartTime));
 	}
 	
 	void Update()
@@ -57,7 +57,7 @@ public class BossFirewall : MonoBehaviour
         if(DamageTimerCurrent >= DamageTimerOriginal)
         {
 			DamageTimerCurrent = 0f;
-			if(HeroInRay == true && IsDamageable == true)
+			if(HeroInWall == true && IsDamageable == true)
 	        {
 				Debug.Log(Damage);
 				Hero.GetHitWOAnim(Damage);
@@ -135,7 +135,7 @@ public class BossFirewall : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            HeroInRay = false;
+            HeroInWall = false;
         }
     }
 
@@ -143,7 +143,7 @@ public class BossFirewall : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            HeroInRay = true;
+            HeroInWall = true;
         }
     }
 
@@ -154,14 +154,14 @@ public class BossFirewall : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            HeroInRay = true;
+            HeroInWall = true;
         }
     }
 	
 	/// <summary>
 	/// Starts the fire effects and arms damage after waitTime seconds.
 	/// </summary>
-	private IEnumerator CreateRay(float waitTime)
+	private IEnumerator StartDamage(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
 		Sparks.Play();
