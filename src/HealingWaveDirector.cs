@@ -36,11 +36,11 @@ public class HealingWaveDirector : MonoBehaviour
 		Prograesses = new float[ArrayOfTargets.Length - 1];
 		for (int i = 0; i < ArrayOfTargets.Length; i++)
 		{
-			GameObject gameObject = Object.Instantiate(HealImpact, ArrayOfTargets[i].transform.position, base.transform.rotation);
+			GameObject impact = Object.Instantiate(HealImpact, ArrayOfTargets[i].transform.position, base.transform.rotation);
 			// Impact start delay grows with target index, e.g. Delay 3 on target 5 gives 3*5/15 =
 			// 1 s.
-			gameObject.transform.GetChild(0).GetComponent<ParticleSystem>().startDelay = Delay * i / 15f;
-			gameObject.transform.GetChild(1).GetComponent<ParticleSystem>().startDelay = Delay * i / 15f;
+			impact.transform.GetChild(0).GetComponent<ParticleSystem>().startDelay = Delay * i / 15f;
+			impact.transform.GetChild(1).GetComponent<ParticleSystem>().startDelay = Delay * i / 15f;
 		}
 		for (int j = 0; j < Prograesses.Length; j++)
 		{
@@ -80,11 +80,11 @@ public class HealingWaveDirector : MonoBehaviour
 			// Replays use the serialized _ArrayOfTargets, not the array passed to CreateEffect.
 			for (int j = 0; j < _ArrayOfTargets.Length; j++)
 			{
-				GameObject gameObject = Object.Instantiate(HealImpact, _ArrayOfTargets[j].transform.position, base.transform.rotation);
-				gameObject.transform.GetChild(0).GetComponent<ParticleSystem>().startDelay = Delay * j / 16f;
-				gameObject.transform.GetChild(1).GetComponent<ParticleSystem>().startDelay = Delay * j / 16f;
+				GameObject impact = Object.Instantiate(HealImpact, _ArrayOfTargets[j].transform.position, base.transform.rotation);
+				impact.transform.GetChild(0).GetComponent<ParticleSystem>().startDelay = Delay * j / 16f;
+				impact.transform.GetChild(1).GetComponent<ParticleSystem>().startDelay = Delay * j / 16f;
 				// The HealImpact prefab needs particle systems on its first three children.
-				gameObject.transform.GetChild(2).GetComponent<ParticleSystem>().startDelay = Delay * j / 16f;
+				impact.transform.GetChild(2).GetComponent<ParticleSystem>().startDelay = Delay * j / 16f;
 			}
 			BigPrograess = 0f;
 			DOTween.To(() => BigPrograess, delegate (float x)
