@@ -182,52 +182,52 @@ public class ChessGameplay : MonoBehaviour
     {
         int Chance = Random.Range(1, 101);
         int Tier = 1;
-        int Task = 0;
+        int ChessIndex = 0;
         // Level 0 has no row in the chance tables and takes level 1's odds.
         int Row = Mathf.Max(Level, 1) - 1;
 
         if (Chance > 0 && Chance <= Tier1Chance[Row])
         {
             Tier = 1;
-            Task = Random.Range(0, ChessOfTiersNums[Tier - 1]);
+            ChessIndex = Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
         if (Chance > Tier1Chance[Row] && Chance <= Tier2Chance[Row])
         {
             Tier = 2;
-            Task = 20 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
+            ChessIndex = 20 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
         if (Chance > Tier2Chance[Row] && Chance <= Tier3Chance[Row])
         {
             Tier = 3;
-            Task = 40 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
+            ChessIndex = 40 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
         if (Chance > Tier3Chance[Row] && Chance <= Tier4Chance[Row])
         {
             Tier = 4;
-            Task = 60 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
+            ChessIndex = 60 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
         if (Chance > Tier4Chance[Row] && Chance <= 100)
         {
             Tier = 5;
-            Task = 80 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
+            ChessIndex = 80 + Random.Range(0, ChessOfTiersNums[Tier - 1]);
         }
 
-        if (CheckPool(Task) == false)
+        if (CheckPool(ChessIndex) == false)
         {
-            Task = ChessIndexPlease();
+            ChessIndex = ChessIndexPlease();
         }
-        return Task;
+        return ChessIndex;
     }
 
     private bool CheckPool(int _Index)
     {
-        bool vse = true;
-        float vepon = Random.Range(0f, 1f);
+        bool accepted = true;
+        float roll = Random.Range(0f, 1f);
         // Same pool-share acceptance as the enemy, on the same shared pool.
-        float kartopl = ChessPool[_Index] / (float)ChessPoolMax[_Index];
-        if (vepon < kartopl) { vse = true; }
-        else { vse = false; }
-        return vse;
+        float share = ChessPool[_Index] / (float)ChessPoolMax[_Index];
+        if (roll < share) { accepted = true; }
+        else { accepted = false; }
+        return accepted;
     }
 
 
