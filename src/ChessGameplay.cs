@@ -111,10 +111,9 @@ public class ChessGameplay : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int exptoup = 0;
         // Shows progress inside the current level. With ExpLevels 2 and 6 and Exp 4 it reads "( 2
         // / 4 )".
-        exptoup = Exp - ExpLevels[Level];
+        int exptoup = Exp - ExpLevels[Level];
 
         T_HP.text = Hp.ToString();
         T_Level.text = "Level " + Level.ToString();
