@@ -87,12 +87,12 @@ public class ChessRounds : MonoBehaviour
         Gameplay.AddExp(1);
         Gameplay.FormPack();
         MainPop.FormVidget();
-        bool Check1 = false;
-        bool Check2 = false;
+        bool PlayerAlive = false;
+        bool EnemyAlive = false;
         // A hero whose health has run out to 0 or below has lost.
         if(Gameplay.Hp > 0)
         {
-            Check1= true;
+            PlayerAlive= true;
         }
         else
         {
@@ -101,7 +101,7 @@ public class ChessRounds : MonoBehaviour
 
         if (Enemy.Hp > 0)
         {
-            Check2 = true;
+            EnemyAlive = true;
         }
         else
         {
@@ -109,7 +109,7 @@ public class ChessRounds : MonoBehaviour
         }
 
         // The next round is shown only while both sides have health left.
-        if (Check2 && Check1)
+        if (EnemyAlive && PlayerAlive)
         {
             Show.BeginningOfRound();
         }
