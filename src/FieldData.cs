@@ -105,13 +105,13 @@ public class FieldData : MonoBehaviour
     	// Sized 20 so the merge loops, which read one entry past Slots, stay in bounds; more than
     	// 19 friends would overflow it.
     	FriendsParams = new Vector4[20];
-    	int TT = 0;
+    	int _ParamIndex = 0;
     	for(int i = 0; i < 6; i++){
     		for(int j = 0; j < 6; j++){
     			if(Friends[i,j]){
-    				FriendsParams[TT] = new Vector4(i,j,ArrayOfChess[i,j],Tiers[i,j]);
+    				FriendsParams[_ParamIndex] = new Vector4(i,j,ArrayOfChess[i,j],Tiers[i,j]);
     				Slots++;
-    				TT++;
+    				_ParamIndex++;
     			}
     		}
     	}
