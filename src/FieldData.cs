@@ -66,7 +66,6 @@ public class FieldData : MonoBehaviour
     		Chess[6,_EmptyIndex] = this.GetComponent<ChessCreator>().CreateChess(_Name,1,Grids[6,_EmptyIndex].position);
     		Tiers[6,_EmptyIndex] = 1;
     		Chess[6,_EmptyIndex].GetComponent<ChessLogic>().Coordinates 	= new Vector2(6,_EmptyIndex);
-    		int _Cost = this.GetComponent<ChessData>().Cost[_TotalIndex];
     		Chess[6,_EmptyIndex].GetComponent<ChessLogic>().Enemy 				= false;
     		Chess[6,_EmptyIndex].GetComponent<ChessLogic>().Tier 				= 1;
     		Chess[6,_EmptyIndex].GetComponent<ChessLogic>().ChessID 			= _TotalIndex;
@@ -281,7 +280,6 @@ public class FieldData : MonoBehaviour
     	string _Name = this.GetComponent<ChessData>().Name[_TotalIndex];
     	Chess[_x,_y] = this.GetComponent<ChessCreator>().CreateChess(_Name,Tiers[_x,_y],Grids[_x,_y].position);
     	Chess[_x,_y].GetComponent<ChessLogic>().Coordinates 	= new Vector2(_x,_y);
-    	int _Cost = this.GetComponent<ChessData>().Cost[_TotalIndex];
     	Chess[_x,_y].GetComponent<ChessLogic>().MissBlock				= Miss;
     	Chess[_x,_y].GetComponent<ChessLogic>().Enemy 				= false;
     	Chess[_x,_y].GetComponent<ChessLogic>().Tier 				= Tiers[_x,_y];
