@@ -91,12 +91,12 @@ public class GamplayField : MonoBehaviour
     				_Damage++;
     			if(Data.Cost[Enemies[i].ChessID]==5)
     				_Damage++;
-    			GameObject _L = Instantiate(DamageShower);
-    			_L.GetComponent<ShowSomeDamage>().Activate(_Damage.ToString(),Color.white,TargetHero.position);
+    			GameObject _Shower = Instantiate(DamageShower);
+    			_Shower.GetComponent<ShowSomeDamage>().Activate(_Damage.ToString(),Color.white,TargetHero.position);
 				Gameplay.Hp-=_Damage;
-    			GameObject _TB = Instantiate(ProjectileToHero);
-    			_TB.transform.position = Enemies[i].transform.position;
-    			_TB.GetComponent<ProjectileToHero>().FlyAndDamage(TargetHero);
+    			GameObject _Projectile = Instantiate(ProjectileToHero);
+    			_Projectile.transform.position = Enemies[i].transform.position;
+    			_Projectile.GetComponent<ProjectileToHero>().FlyAndDamage(TargetHero);
     			Enemies[i].FightPhaze = false;
     		}
     	}
@@ -109,13 +109,13 @@ public class GamplayField : MonoBehaviour
     				_Damage++;
     			if(Data.Cost[Friends[i].ChessID]==5)
     				_Damage++;
-    			GameObject _L = Instantiate(DamageShower);
-    			_L.GetComponent<ShowSomeDamage>().Activate(_Damage.ToString(),Color.white,TargetSkeleton.position);
+    			GameObject _Shower = Instantiate(DamageShower);
+    			_Shower.GetComponent<ShowSomeDamage>().Activate(_Damage.ToString(),Color.white,TargetSkeleton.position);
  			   EnemyAI.Hp-=_Damage;
- 			   GameObject _TB = Instantiate(ProjectileToHero);
-    			_TB.transform.position = Friends[i].transform.position;
+ 			   GameObject _Projectile = Instantiate(ProjectileToHero);
+    			_Projectile.transform.position = Friends[i].transform.position;
     			Friends[i].FightPhaze = false;
-    			_TB.GetComponent<ProjectileToHero>().FlyAndDamage(TargetSkeleton);
+    			_Projectile.GetComponent<ProjectileToHero>().FlyAndDamage(TargetSkeleton);
     		}
     	}
     }
@@ -140,24 +140,24 @@ public class GamplayField : MonoBehaviour
 		}
 		Enemies = new ChessLogic[10];
 		Friends = new ChessLogic[10];
-		int _a = 0,_b = 0;
+		int _FriendCount = 0,_EnemyCount = 0;
 		for(int i = 0; i<6; i++){
 			for(int j =0 ; j<6; j++){
 				if(_Field.Enemies[i,j]){
-					Enemies[_b] = _Field.Chess[i,j].GetComponent<ChessLogic>();
-					_b++;
+					Enemies[_EnemyCount] = _Field.Chess[i,j].GetComponent<ChessLogic>();
+					_EnemyCount++;
 				}
 				if(_Field.Friends[i,j]){
-					Friends[_a] = _Field.Chess[i,j].GetComponent<ChessLogic>();
-					_a++;
+					Friends[_FriendCount] = _Field.Chess[i,j].GetComponent<ChessLogic>();
+					_FriendCount++;
 				}
 			}
 		}
-		for(int i = 0; i<_b ; i++){
+		for(int i = 0; i<_EnemyCount ; i++){
 			Enemies[i].FightPhaze = true;
 			Enemies[i].MyHp.OkShow();
 		}
-		for(int i = 0; i<_a ; i++){
+		for(int i = 0; i<_FriendCount ; i++){
 			Friends[i].FightPhaze = true;
 			Friends[i].MyHp.OkShow();
 		}
