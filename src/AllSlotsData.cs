@@ -102,14 +102,14 @@ public class AllSlotsData : MonoBehaviour
     }
 
     /// <summary>
-    /// Rebuilds only slot 45 and zeroes MapRefineBoxStaic.MapSavedMs. Nothing is redrawn or saved
-    /// here.
+    /// Rebuilds only slot 45 and zeroes MapRefineBoxStaic.MapSavedSeconds. Nothing is redrawn or
+    /// saved here.
     /// </summary>
     public void UpdateInventory()
     {
         SetDefaultItems();
 
-        MapRefineBoxStaic.MapSavedMs = 0;
+        MapRefineBoxStaic.MapSavedSeconds = 0;
     }
 
 

@@ -15,7 +15,7 @@ public class MapRefine : MonoBehaviour
     void Start()
     {
         // Reset here because static fields keep their value across scene loads.
-        MapRefineBoxStaic.MapSavedMs = 0;
+        MapRefineBoxStaic.MapSavedSeconds = 0;
     }
 
     void Update()
@@ -28,11 +28,11 @@ public class MapRefine : MonoBehaviour
         else
         {
             TimerForRefineSaver += Time.deltaTime - 1;
-            MapRefineBoxStaic.MapSavedMs += 1;
+            MapRefineBoxStaic.MapSavedSeconds += 1;
         }
     }
 }
 public static class MapRefineBoxStaic
 {
-    public static int MapSavedMs;
+    public static int MapSavedSeconds;
 }
