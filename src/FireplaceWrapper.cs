@@ -247,18 +247,18 @@ public class FireplaceWrapper : MonoBehaviour
     /// <summary>
     /// Fuel slot drop check: id 0, meaning an empty hand, is always allowed.
     /// </summary>
-    public bool CheckFuel(int IsFuel)
+    public bool CheckFuel(int Item)
     {
         bool R = false;
 
-        if (IsFuel == 0)
+        if (Item == 0)
         {
             R = true;
         }
 
         for (int i = 0; i < FuelArray.Length; i++)
         {
-            if (IsFuel == FuelArray[i])
+            if (Item == FuelArray[i])
             {
                 R = true;
             }
@@ -269,18 +269,18 @@ public class FireplaceWrapper : MonoBehaviour
     /// <summary>
     /// Cooking slot drop check: accepts id 0 or any CookingArray item.
     /// </summary>
-    public bool CheckIfSmelting(int IsSmelting)
+    public bool CheckIfSmelting(int Item)
     {
         bool R = false;
 
-        if (IsSmelting == 0)
+        if (Item == 0)
         {
             R = true;
         }
 
         for (int i = 0; i < CookingArray.Length; i++)
         {
-            if (IsSmelting == CookingArray[i])
+            if (Item == CookingArray[i])
             {
                 R = true;
 

@@ -266,15 +266,15 @@ public class SmelteryWrapper : MonoBehaviour
 	/// <summary>
 	/// Empty (0) is accepted so the fuel slot can be cleared by a drop.
 	/// </summary>
-	public bool CheckFuel(int IsFuel)
+	public bool CheckFuel(int Item)
 	{
 		bool GoTo = false;
 
-		if (IsFuel == 0) GoTo = true;
+		if (Item == 0) GoTo = true;
 
 		for (int i = 0; i < FuelArray.Length; i++) 
 		{
-			if (IsFuel == FuelArray[i])
+			if (Item == FuelArray[i])
 			{
 				GoTo = true;
 			}
@@ -286,15 +286,15 @@ public class SmelteryWrapper : MonoBehaviour
 	/// <summary>
 	/// Empty (0) is accepted so an input slot can be cleared by a drop.
 	/// </summary>
-	public bool CheckIfSmelting(int IsSmelting)
+	public bool CheckIfSmelting(int Item)
 	{
 		bool GoTo = false;
 
-		if (IsSmelting == 0) GoTo = true;
+		if (Item == 0) GoTo = true;
 
 		for (int i = 0; i < SmeltingArray.Length; i++) 
 		{
-			if (IsSmelting == SmeltingArray[i])
+			if (Item == SmeltingArray[i])
 			{
 				GoTo = true;
 			}
